@@ -1,0 +1,34 @@
+using System.Xml.Serialization;
+using LorlaRio.PluginInterface;
+
+namespace LorlaRio
+{
+  public class ArmedAssaultGameserverProfile : IArmedAssaultGameserverProfile
+  {
+    [XmlAttribute]
+    public bool Activated { get { return activated; } set { activated = value; } }
+    private bool activated = true;
+
+    /// <summary>
+    /// Not created here, so it stays null until assigned or loaded. The properties below use it
+    /// directly, and only this field is serialized.
+    /// </summary>
+    public GameServerData Server;
+
+    [XmlIgnore]
+    public string Name { get { return Server.Name; } set { Server.Name = value; } }
+    [XmlIgnore]
+    public string Host { get { return Server.IPAddress; } set { Server.IPAddress = value; } }
+    [XmlIgnore]
+    public int Port
+    {
+      get
+      {
+        return Server.Port;
+      }
+      set { Server.Port = value; }
+    }
+    [XmlIgnore]
+    public string Password { get { return Server.Password; } set { Server.Password = value; } }
+  }
+}
