@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.VisualBasic;
+using FileIO = Microsoft.VisualBasic.FileIO;
 using Microsoft.Win32;
 using System.Text.RegularExpressions;
 using System.Linq;

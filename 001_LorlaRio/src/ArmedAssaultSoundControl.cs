@@ -359,14 +359,4 @@ namespace LorlaRio
 			ListSourceFiles(source_folder_tbox.Text, source_files_view);
 		}
 	}
-
-    /// <summary>
-    /// Holds the last chosen profile name and source folder.
-    /// </summary>
-    public class ArmedAssaultSoundProfile
-    {
-        public string Selection = ""; // selected sound profile
-
-        public string lastpath = "";
-    }
 }

@@ -318,7 +318,7 @@ namespace LorlaRio
             Profile profile = Settings;
             Launcher.Plugins.SaveGlobalPluginSettings();
             Cursor = Cursors.WaitCursor;
-            Types.Launcher.Launch(profile);
+            Launcher.Launch(profile);
             Cursor = Cursors.Default;
 		}
 

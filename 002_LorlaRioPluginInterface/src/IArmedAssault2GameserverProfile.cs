@@ -1,0 +1,33 @@
+namespace LorlaRio.PluginInterface
+{
+    /// <summary>
+    /// Game server chosen for Arma2.
+    /// </summary>
+    public interface IArmedAssault2GameserverProfile
+    {
+        /// <summary>
+        ///     Is this profile activated?
+        /// </summary>
+        bool Activated { get; set; }
+
+        /// <summary>
+        ///     Server name
+        /// </summary>
+        string Name { get; set; }
+
+        /// <summary>
+        ///     Server host name or IP address
+        /// </summary>
+        string Host { get; set; }
+
+        /// <summary>
+        ///     Server port
+        /// </summary>
+        int Port { get; set; }
+
+        /// <summary>
+        ///     Server password
+        /// </summary>
+        string Password { get; set; }
+    }
+}
