@@ -213,12 +213,12 @@ namespace LorlaRio
                     // nothing.
                     try
                     {
-                        playerProfilesList.AddRange(Directory.GetDirectories(SpecialDirectories.MyDocuments + @"\ArmA 2 Other Profiles"));
+                        playerProfilesList.AddRange(Directory.GetDirectories(SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA 2 Other Profiles"));
                     }
                     catch { }
                     try
                     {
-                        playerProfilesList.AddRange(Directory.GetFiles(SpecialDirectories.MyDocuments + @"\ArmA 2", "*.ArmA2Profile"));
+                        playerProfilesList.AddRange(Directory.GetFiles(SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA 2", "*.ArmA2Profile"));
                     }
                     catch { }
 
@@ -272,10 +272,10 @@ namespace LorlaRio
                     try
                     {
                         // read default playerprofiles
-                        playerProfilesList.AddRange(Directory.GetFiles(SpecialDirectories.MyDocuments + @"\ArmA 2", "*.ArmA2Profile"));
+                        playerProfilesList.AddRange(Directory.GetFiles(SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA 2", "*.ArmA2Profile"));
 
                         // read other playerprofiles
-                        string[] dirs = Directory.GetDirectories(SpecialDirectories.MyDocuments + @"\ArmA 2 Other Profiles");
+                        string[] dirs = Directory.GetDirectories(SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA 2 Other Profiles");
                         foreach (string dir in dirs)
                         {
                             playerProfilesList.AddRange(Directory.GetFiles(dir, "*.ArmA2Profile"));

@@ -998,7 +998,7 @@ namespace LorlaRio
 							if (MessageBox.Show("File " + LorlaRioConfig.Arma2FacePath + "\\" + Path.GetFileName(file) + " already exists!\n\n overwrite it?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.No)
 							{ continue; }
 						}
-						File.Copy(file, LorlaRioConfig.Arma2FacePath + "\\" + Path.GetFileName(file));
+						File.Copy(file, LorlaRioConfig.Arma2FacePath + "\\" + Path.GetFileName(file), true);
 					}
 					catch (Exception exp)
 					{
@@ -1113,6 +1113,7 @@ namespace LorlaRio
                 result.NoSplash = this.param_nosplash.Checked;
                 result.Window = this.param_windowstart.Checked;
                 result.WinXp = this.winXpCheckBox.Checked;
+                result.ResolutionActive = this.param_res.Checked;
                 result.ResolutionX = "";
                 result.ResolutionY = "";
                 // For example, "1024 x 768" gives X "1024" and Y "768". Any text that does not
@@ -1151,6 +1152,7 @@ namespace LorlaRio
                 this.param_nosplash.Checked = value.NoSplash;
                 this.param_windowstart.Checked = value.Window;
                 this.winXpCheckBox.Checked = value.WinXp;
+                this.param_res.Checked = value.ResolutionActive;
                 if (value.ResolutionX != "" && value.ResolutionY != "")
                     this.param_res_cbox.Text = value.ResolutionX + " x " + value.ResolutionY;
                 else

@@ -147,11 +147,11 @@ namespace LorlaRio {
                                                 // Either source is skipped silently if it cannot be
                                                 // read, so a missing folder just yields fewer
                                                 // entries.
-                                                profiles.AddRange(Directory.GetDirectories(FileIO.SpecialDirectories.MyDocuments + "\\ArmA Other Profiles"));
+                                                profiles.AddRange(Directory.GetDirectories(FileIO.SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA Other Profiles"));
                                         }
                                         catch { }
                                         try {
-                                                profiles.AddRange(Directory.GetFiles(FileIO.SpecialDirectories.MyDocuments + "\\ArmA", "*.ArmAProfile"));
+                                                profiles.AddRange(Directory.GetFiles(FileIO.SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA", "*.ArmAProfile"));
                                         }
                                         catch { }
                                         playerProfiles = new string[profiles.Count];
@@ -215,8 +215,8 @@ namespace LorlaRio {
                                                 // missing, the exception skips the second as well,
                                                 // and whatever was gathered before it is still
                                                 // scanned.
-                                                playerProfiles.AddRange(Directory.GetFiles(FileIO.SpecialDirectories.MyDocuments + "\\ArmA", "*.ArmAProfile"));
-                                                foreach(var folder in Directory.GetDirectories(FileIO.SpecialDirectories.MyDocuments + "\\ArmA Other Profiles")) {
+                                                playerProfiles.AddRange(Directory.GetFiles(FileIO.SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA", "*.ArmAProfile"));
+                                                foreach(var folder in Directory.GetDirectories(FileIO.SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA Other Profiles")) {
                                                         playerProfiles.AddRange(Directory.GetFiles(folder, "*.ArmAProfile"));
                                                 }
                                         }

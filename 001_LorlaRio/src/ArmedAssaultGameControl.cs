@@ -31,6 +31,7 @@ namespace LorlaRio
                 p.NoSplash = param_nosplash.Checked;
                 p.Window = param_windowstart.Checked;
 
+                p.ResolutionActive = param_res.Checked;
                 p.ResolutionX = "";
                 p.ResolutionY = "";
                 string[] ResSizes = Regex.Split(param_res_cbox.Text, " x ");
@@ -69,6 +70,7 @@ namespace LorlaRio
                 param_nosplash.Checked = value.NoSplash;
                 param_windowstart.Checked = value.Window;
 
+                param_res.Checked = value.ResolutionActive;
                 if ((value.ResolutionX != "") && (value.ResolutionY != ""))
                 {
                     param_res_cbox.Text = value.ResolutionX + " x " + value.ResolutionY;

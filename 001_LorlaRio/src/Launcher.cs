@@ -146,7 +146,7 @@ namespace LorlaRio
 						// A new profile is made by copying the first existing profile file as a
 						// template. With no template the launch is aborted and the game is not
 						// started.
-						string[] filedir = System.IO.Directory.GetFiles(SpecialDirectories.MyDocuments + "\\ArmA\\", "*.ArmAProfile");
+						string[] filedir = System.IO.Directory.GetFiles(SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA", "*.ArmAProfile");
 						if (filedir.GetLength(0) < 1) {
 							string msg;
 							msg = "Launcher: " + SpecialDirectories.MyDocuments + "\\ArmA\\*.ArmAProfile not found.";
@@ -196,7 +196,7 @@ namespace LorlaRio
 					profilecontent += "\r\n\tglasses=\"None\";";
 					profilecontent += "\r\n\tspeaker=\"dan\";";
 					profilecontent += "\r\n\tpitch=1.000000;";
-					profilecontent += "\r\n\tsquad=\"www.squad.example\"";
+					profilecontent += "\r\n\tsquad=\"www.squad.example\";";
 					profilecontent += "\r\n};";
 				}
 				// Squad
@@ -258,7 +258,7 @@ namespace LorlaRio
 			// remain afterwards. If the XML cannot be read, the folder is left empty.
 			if (currentprofile.SoundSettings.Activated == true && playerpath != "") {
 				System.IO.Directory.CreateDirectory(playerpath + "Sound");
-				foreach (string file in System.IO.Directory.GetFiles(playerpath + "Sound")) {
+				foreach (string file in System.IO.Directory.GetFiles(playerpath.Replace('\\', Path.DirectorySeparatorChar) + "Sound")) {
 					System.IO.File.Delete(file);
 				}
 				List<SoundProfile> soundprofiles = new List<SoundProfile>();
@@ -407,7 +407,7 @@ namespace LorlaRio
 					// Create new ArmA Profile
 					try {
 						System.IO.Directory.CreateDirectory(SpecialDirectories.MyDocuments + "\\ArmA 2 Other Profiles\\" + playername);
-						string[] filedir = System.IO.Directory.GetFiles(SpecialDirectories.MyDocuments + "\\ArmA 2\\", "*.ArmA2Profile");
+						string[] filedir = System.IO.Directory.GetFiles(SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA 2", "*.ArmA2Profile");
 						if (filedir.GetLength(0) < 1) {
 							string msg;
 							msg = "Launcher: " + SpecialDirectories.MyDocuments + "\\ArmA 2\\*.ArmA2Profile not found.";
@@ -455,7 +455,7 @@ namespace LorlaRio
 					profilecontent += "\r\n\tglasses=\"None\";";
 					profilecontent += "\r\n\tspeaker=\"dan\";";
 					profilecontent += "\r\n\tpitch=1.000000;";
-					profilecontent += "\r\n\tsquad=\"www.squad.example\"";
+					profilecontent += "\r\n\tsquad=\"www.squad.example\";";
 					profilecontent += "\r\n};";
 				}
 				// Squad
@@ -484,11 +484,9 @@ namespace LorlaRio
 				writer.Write(profilecontent);
 				writer.Close();
 			}
-			// This step is switched on by ArmedAssault2Sounds, but the selected name is read from
-			// SoundSettings.
 			if (currentprofile.ArmedAssault2Sounds.Activated == true && playerpath != "") {
 				System.IO.Directory.CreateDirectory(playerpath + "Sound");
-				foreach (string file in System.IO.Directory.GetFiles(playerpath + "Sound")) {
+				foreach (string file in System.IO.Directory.GetFiles(playerpath.Replace('\\', Path.DirectorySeparatorChar) + "Sound")) {
 					System.IO.File.Delete(file);
 				}
 				List<SoundProfile> soundprofiles = new List<SoundProfile>();
@@ -502,7 +500,7 @@ namespace LorlaRio
 					soundprofiles = new List<SoundProfile>();
 				}
 				foreach (SoundProfile p in soundprofiles) {
-					if (p.name == currentprofile.SoundSettings.Selection) {
+					if (p.name == currentprofile.ArmedAssault2Sounds.Selection) {
 						foreach (string file in p.files) {
 							try {
 								System.IO.File.Copy(file, playerpath + "Sound\\" + System.IO.Path.GetFileName(file), true);
@@ -525,10 +523,8 @@ namespace LorlaRio
 			if (currentprofile.ArmedAssault2Mods.Activated == true) {
 				if (currentprofile.ArmedAssault2Mods.Mods.Count > 0) {
 					args += " -mod=";
-					// The executable's folder decides the beta prefix. The check for an existing
-					// "beta" entry looks at ModSettings, while the mod list itself comes from
-					// ArmedAssault2Mods.
-					if (Path.GetDirectoryName(LorlaRioConfig.Arma2.ArmedAssault2Executable).EndsWith("beta", StringComparison.OrdinalIgnoreCase) == true && currentprofile.ModSettings.ContainsMod("beta") == false) {
+					// The executable's folder decides the beta prefix, unless "beta" is listed already.
+					if (Path.GetDirectoryName(LorlaRioConfig.Arma2.ArmedAssault2Executable).EndsWith("beta", StringComparison.OrdinalIgnoreCase) == true && currentprofile.ArmedAssault2Mods.ContainsMod("beta") == false) {
 						args += "beta;";
 					}
 					foreach (string mod in currentprofile.ArmedAssault2Mods.Mods) {

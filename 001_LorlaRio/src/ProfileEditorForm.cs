@@ -425,6 +425,22 @@ namespace LorlaRio
 		{
             cmbProfiles.Text = "";
 			Cursor = Cursors.WaitCursor;
+            armedAssault2GameControl = new ArmedAssault2GameControl();
+            armedAssault2GameControl.Dock = DockStyle.Fill;
+            profileTree.Nodes["arma2Node"].Tag = armedAssault2GameControl;
+
+            armedAssault2ModsControl = new ArmedAssault2ModsControl();
+            armedAssault2ModsControl.Dock = DockStyle.Fill;
+            profileTree.Nodes["arma2Node"].Nodes["arma2ModsNode"].Tag = armedAssault2ModsControl;
+
+            armedAssault2SoundControl = new ArmedAssault2SoundControl();
+            armedAssault2SoundControl.Dock = DockStyle.Fill;
+            profileTree.Nodes["arma2Node"].Nodes["arma2SoundNode"].Tag = armedAssault2SoundControl;
+
+            armedAssault2GameserverControl = new ArmedAssault2GameserverControl();
+            armedAssault2GameserverControl.Dock = DockStyle.Fill;
+            profileTree.Nodes["arma2Node"].Nodes["arma2ServerNode"].Tag = armedAssault2GameserverControl;
+
             armedAssaultGameControl = new ArmedAssaultGameControl();
             armedAssaultGameControl.Dock = DockStyle.Fill;
             profileTree.Nodes["ArmA"].Tag = armedAssaultGameControl;

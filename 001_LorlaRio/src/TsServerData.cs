@@ -108,8 +108,8 @@ namespace LorlaRio
 			TripleDESCryptoServiceProvider symmetricKey = new TripleDESCryptoServiceProvider();
 			symmetricKey.IV = new byte[8];
 
-			PasswordDeriveBytes pdb = new PasswordDeriveBytes(password, new byte[0]);
-			symmetricKey.Key = pdb.CryptDeriveKey("RC2", "MD5", 128, new byte[8]);
+			// the key CryptDeriveKey("RC2", "MD5", 128, ...) gives: the MD5 hash of the password
+			symmetricKey.Key = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(password));
 
 
 			// Define memory stream which will be used to hold encrypted data.
@@ -139,8 +139,8 @@ namespace LorlaRio
 			TripleDESCryptoServiceProvider symmetricKey = new TripleDESCryptoServiceProvider();
 			symmetricKey.IV = new byte[8];
 
-			PasswordDeriveBytes pdb = new PasswordDeriveBytes(password, new byte[0]);
-			symmetricKey.Key = pdb.CryptDeriveKey("RC2", "MD5", 128, new byte[8]);
+			// the key CryptDeriveKey("RC2", "MD5", 128, ...) gives: the MD5 hash of the password
+			symmetricKey.Key = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(password));
 
 			// Convert base64 message into a byte array.
 			byte[] encryptedMessageBytes = Convert.FromBase64String(encryptedBase64);

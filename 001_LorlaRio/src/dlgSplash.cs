@@ -487,6 +487,7 @@ namespace LorlaRio
 				else
 				{
 					this.SwitchLed(this.picTsoLed, false);
+					this.SwitchLed(this.picTsoLedError, true);
 					this.SetTooltip(this.picTsoLedError, rm.GetString("tso_unavailable"));
 				}
 			}
