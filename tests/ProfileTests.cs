@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using LorlaRio;
 using Xunit;
 
@@ -7,12 +5,6 @@ namespace LorlaRio.Tests
 {
     public class ProfileTests
     {
-        static ProfileTests()
-        {
-            // every test run keeps its data folder in a scratch directory
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "lorlaRio-tests-" + Guid.NewGuid().ToString("N")));
-        }
-
         [Fact]
         public void SavedProfileIsListedAndLoadsBack()
         {
@@ -32,6 +24,7 @@ namespace LorlaRio.Tests
             Assert.True(loaded.ArmedAssault.Window);
             Assert.Equal(2302, loaded.GameserverSettings.Port);
             Assert.Null(LorlaRioConfig.GetProfile("no such profile"));
+            LorlaRioConfig.DeleteProfile("Saved profile");
             Assert.Null(LorlaRioConfig.GetProfile(""));
         }
     }

@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Xml.Serialization;
+using LorlaRio;
+using Xunit;
+
+namespace LorlaRio.Tests
+{
+    /// <summary>
+    /// Launches through Launcher.Launch against the stand-in game (stubs/standin) in a scratch game folder;
+    /// My Documents is the scratch HOME that test.runsettings gives the test host.
+    /// </summary>
+    public class LaunchTests
+    {
+        private static readonly string Docs = Microsoft.VisualBasic.FileIO.SpecialDirectories.MyDocuments;
+
+        static LaunchTests()
+        {
+            foreach (string players in new string[] { "ArmA Other Profiles", "ArmA 2 Other Profiles" })
+            {
+                if (Directory.Exists(Path.Combine(Docs, players))) Directory.Delete(Path.Combine(Docs, players), true);
+            }
+        }
+
+        private static string InstallGame(string folder, string exe)
+        {
+            string dir = Path.Combine(Docs, "games", Guid.NewGuid().ToString("N"), folder);
+            Directory.CreateDirectory(dir);
+            string standin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/standin"));
+            Process.Start("ln", "-s \"" + standin + "\" \"" + Path.Combine(dir, exe) + "\"").WaitForExit();
+            return Path.Combine(dir, exe);
+        }
+
+        private static string[] WaitForStart(string exe)
+        {
+            for (int i = 0; i < 50 && !File.Exists(exe + ".log"); i++) Thread.Sleep(100);
+            return File.ReadAllText(exe + ".log").TrimEnd('\n').Split('\t');
+        }
+
+        private static Profile NewProfile(string player)
+        {
+            Profile p = new Profile();
+            p.TeamspeakSettings.Activated = false;
+            p.Teamspeakoverlaysettings.Activated = false;
+            p.ArmedAssault.PlayerName = player;
+            p.ArmedAssault2.PlayerName = player;
+            return p;
+        }
+
+        [Fact]
+        public void LaunchStartsArmAWithTheProfilesCommandLineAndRewritesThePlayerProfile()
+        {
+            Directory.CreateDirectory(Path.Combine(Docs, "ArmA"));
+            File.WriteAllText(Path.Combine(Docs, "ArmA", "Template.ArmAProfile"), "difficulty=\"veteran\";\r\n");
+            string exe = InstallGame("ArmA", "ARMA.exe");
+            LorlaRioConfig.Arma.ArmedAssaultExecutable = exe;
+            Profile p = NewProfile("Launch Tester");
+            p.ArmedAssault.NoSplash = true;
+            p.ArmedAssault.Window = true;
+            p.ArmedAssault.ResolutionActive = true;
+            p.ArmedAssault.ResolutionX = "1024";
+            p.ArmedAssault.ResolutionY = "768";
+            p.ArmedAssault.Squad = "http://127.0.0.1/squad.xml";
+            p.GameserverSettings.Server = new GameServerData();
+            p.GameserverSettings.Server.IPAddress = "127.0.0.1";
+            p.GameserverSettings.Server.Port = 2302;
+            p.ModSettings.Mods = new List<string>(new string[] { "@a", "@b" });
+
+            Launcher.Launch(p);
+
+            string[] start = WaitForStart(exe);
+            Assert.Equal(Path.GetDirectoryName(exe), start[1]);
+            Assert.Equal("-nosplash -window -x=1024 -y=768 -name=Launch Tester -connect=127.0.0.1 -port=2302 -mod=@a;@b", start[2]);
+            string player = File.ReadAllText(Path.Combine(Docs, "ArmA Other Profiles", "Launch Tester", "Launch Tester.ArmAProfile"));
+            Assert.StartsWith("difficulty=\"veteran\";", player);
+            Assert.Contains("class Identity", player);
+            Assert.Contains("squad=\"http://127.0.0.1/squad.xml\";", player);
+        }
+
+        [Theory]
+        [InlineData(false, "-mod=beta;@x")]
+        [InlineData(true, "-mod=@x;beta")]
+        public void ArmA2FromABetaFolderGetsTheBetaModOnceAndItsOwnSounds(bool betaListed, string mods)
+        {
+            Directory.CreateDirectory(Path.Combine(Docs, "ArmA 2"));
+            File.WriteAllText(Path.Combine(Docs, "ArmA 2", "Template.ArmA2Profile"), "class Identity\r\n{\r\n\tsquad=\"\";\r\n};\r\n");
+            string wav = Path.Combine(Docs, "beep.wav");
+            File.WriteAllText(wav, "RIFF");
+            List<SoundProfile> sounds = new List<SoundProfile>();
+            sounds.Add(new SoundProfile());
+            sounds[0].name = "arma2 sounds";
+            sounds[0].files.Add(wav);
+            Directory.CreateDirectory(Path.GetDirectoryName(LorlaRioConfig.SoundConfigFile));
+            using (FileStream fs = new FileStream(LorlaRioConfig.SoundConfigFile, FileMode.Create))
+            {
+                new XmlSerializer(typeof(List<SoundProfile>)).Serialize(fs, sounds);
+            }
+            string exe = InstallGame("beta", "ARMA2.exe");
+            LorlaRioConfig.Arma2.ArmedAssault2Executable = exe;
+            Profile p = NewProfile("Beta Tester " + betaListed);
+            p.ArmedAssault2.Activated = true;
+            p.ArmedAssault2Mods.Activated = true;
+            p.ArmedAssault2Mods.Mods = new List<string>(betaListed ? new string[] { "@x", "beta" } : new string[] { "@x" });
+            p.ArmedAssault2Sounds.Activated = true;
+            p.ArmedAssault2Sounds.Selection = "arma2 sounds";
+            p.SoundSettings.Selection = "";
+
+            Launcher.Launch(p);
+
+            Assert.EndsWith(mods, WaitForStart(exe)[2]);
+            Assert.True(File.Exists(Path.Combine(Docs, "ArmA 2 Other Profiles", p.ArmedAssault2.PlayerName, "Sound", "beep.wav")));
+        }
+    }
+}
