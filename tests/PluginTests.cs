@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using LorlaRio;
+using LorlaRio.PluginInterface;
+using LorlaRio.Types;
+using Xunit;
+
+namespace LorlaRio.Tests
+{
+    public class PluginTests
+    {
+        [Fact]
+        public void ExamplePluginIsLoadedHostedAndInitialised()
+        {
+            AvailablePlugin plugin = Launcher.Plugins.AvailablePlugins.Find("ExamplePlugin");
+
+            Assert.NotNull(plugin);
+            Assert.Same(Launcher.Plugins, plugin.Instance.Host);
+            Assert.NotNull(plugin.Instance.GlobalSettings);
+            Assert.Null(Launcher.Plugins.AvailablePlugins.Find("ArmA"));
+        }
+
+        [Fact]
+        public void OnLaunchSeesTheProfileBeingLaunched()
+        {
+            Profile profile = new Profile();
+            profile.Name = "plugin launch";
+            profile.ArmedAssault.Activated = false;
+            profile.TeamspeakSettings.Activated = false;
+            profile.Teamspeakoverlaysettings.Activated = false;
+            ProfileEditorForm.CurrentProfile = profile;
+            string seen = null;
+            LaunchEventHandler handler = delegate { seen = Launcher.Plugins.Profile.Name; };
+            Launcher.Plugins.OnLaunch += handler;
+            try
+            {
+                Launcher.Launch(profile);
+            }
+            finally
+            {
+                Launcher.Plugins.OnLaunch -= handler;
+                ProfileEditorForm.CurrentProfile = null;
+            }
+            Assert.Equal("plugin launch", seen);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AFolderWithoutPluginsGivesNoPlugins(bool withOtherFile)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "lorlaRio-plugins-" + Guid.NewGuid().ToString("N"));
+            if (withOtherFile)
+            {
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(Path.Combine(folder, "readme.dll"), "not an assembly");
+            }
+            PluginServices services = new PluginServices();
+
+            services.FindPlugins(folder);
+
+            Assert.Empty(services.AvailablePlugins);
+        }
+    }
+}
