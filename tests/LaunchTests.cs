@@ -25,6 +25,12 @@ namespace LorlaRio.Tests
             }
         }
 
+        private static void NewFolder(string folder)
+        {
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+        }
+
         private static string InstallGame(string folder, string exe)
         {
             string dir = Path.Combine(Docs, "games", Guid.NewGuid().ToString("N"), folder);
@@ -53,7 +59,7 @@ namespace LorlaRio.Tests
         [Fact]
         public void LaunchStartsArmAWithTheProfilesCommandLineAndRewritesThePlayerProfile()
         {
-            Directory.CreateDirectory(Path.Combine(Docs, "ArmA"));
+            NewFolder(Path.Combine(Docs, "ArmA"));
             File.WriteAllText(Path.Combine(Docs, "ArmA", "Template.ArmAProfile"), "difficulty=\"veteran\";\r\n");
             string exe = InstallGame("ArmA", "ARMA.exe");
             LorlaRioConfig.Arma.ArmedAssaultExecutable = exe;
@@ -85,7 +91,7 @@ namespace LorlaRio.Tests
         [InlineData(true, "-mod=@x;beta")]
         public void ArmA2FromABetaFolderGetsTheBetaModOnceAndItsOwnSounds(bool betaListed, string mods)
         {
-            Directory.CreateDirectory(Path.Combine(Docs, "ArmA 2"));
+            NewFolder(Path.Combine(Docs, "ArmA 2"));
             File.WriteAllText(Path.Combine(Docs, "ArmA 2", "Template.ArmA2Profile"), "class Identity\r\n{\r\n\tsquad=\"\";\r\n};\r\n");
             string wav = Path.Combine(Docs, "beep.wav");
             File.WriteAllText(wav, "RIFF");

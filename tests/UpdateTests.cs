@@ -32,7 +32,7 @@ namespace LorlaRio.Tests
 
         public void Dispose()
         {
-            server.Kill();
+            if (!server.HasExited) server.Kill();
             server.WaitForExit();
         }
 
@@ -52,9 +52,10 @@ namespace LorlaRio.Tests
         [Theory]
         [InlineData(null)]
         [InlineData("not a version\n")]
-        public void AnUnreachableOrMalformedVersionFileSaysError(string content)
+        public void AnUnreachableServerOrMalformedVersionFileSaysError(string content)
         {
-            if (content != null) File.WriteAllText(Path.Combine(www, "version.txt"), content);
+            if (content == null) Dispose();
+            else File.WriteAllText(Path.Combine(www, "version.txt"), content);
 
             var texts = Dialogs.Answer(DialogResult.OK, delegate { ProfileEditorForm.AutoUpdate(); });
 

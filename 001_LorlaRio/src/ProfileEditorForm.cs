@@ -417,6 +417,7 @@ namespace LorlaRio
 				}
 			}
 			while (count > 0);
+			response.Close();
 
 			return sb.ToString();
 		}
