@@ -15,6 +15,24 @@ namespace LorlaRio
 
 		private void InitializeComponent()
 		{
+			System.Windows.Forms.TreeNode treeNode1 = new System.Windows.Forms.TreeNode("Mods");
+			System.Windows.Forms.TreeNode treeNode2 = new System.Windows.Forms.TreeNode("In-game sounds");
+			System.Windows.Forms.TreeNode treeNode3 = new System.Windows.Forms.TreeNode("Game server");
+			System.Windows.Forms.TreeNode treeNode4 = new System.Windows.Forms.TreeNode("ArmA 2", new System.Windows.Forms.TreeNode[] {
+				treeNode1,
+				treeNode2,
+				treeNode3});
+			System.Windows.Forms.TreeNode treeNode5 = new System.Windows.Forms.TreeNode("Game server");
+			System.Windows.Forms.TreeNode treeNode6 = new System.Windows.Forms.TreeNode("In-game sounds");
+			System.Windows.Forms.TreeNode treeNode7 = new System.Windows.Forms.TreeNode("Mods");
+			System.Windows.Forms.TreeNode treeNode8 = new System.Windows.Forms.TreeNode("ArmA", new System.Windows.Forms.TreeNode[] {
+				treeNode5,
+				treeNode6,
+				treeNode7});
+			System.Windows.Forms.TreeNode treeNode9 = new System.Windows.Forms.TreeNode("TeamSpeak overlay");
+			System.Windows.Forms.TreeNode treeNode10 = new System.Windows.Forms.TreeNode("TeamSpeak", new System.Windows.Forms.TreeNode[] {
+				treeNode9});
+			System.Windows.Forms.TreeNode treeNode11 = new System.Windows.Forms.TreeNode("External application");
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProfileEditorForm));
 			this.toolStripContainer1 = new System.Windows.Forms.ToolStripContainer();
 			this.splitContainer = new System.Windows.Forms.SplitContainer();
@@ -74,11 +92,33 @@ namespace LorlaRio
 			resources.ApplyResources(this.profileTree, "profileTree");
 			this.profileTree.CheckBoxes = true;
 			this.profileTree.Name = "profileTree";
+			treeNode1.Name = "arma2ModsNode";
+			treeNode1.Text = "Mods";
+			treeNode2.Name = "arma2SoundNode";
+			treeNode2.Text = "In-game sounds";
+			treeNode3.Name = "arma2ServerNode";
+			treeNode3.Text = "Game server";
+			treeNode4.Name = "arma2Node";
+			treeNode4.Text = "ArmA 2";
+			treeNode5.Name = "ServerSelect";
+			treeNode5.Text = "Game server";
+			treeNode6.Name = "InGameSound";
+			treeNode6.Text = "In-game sounds";
+			treeNode7.Name = "mods";
+			treeNode7.Text = "Mods";
+			treeNode8.Name = "ArmA";
+			treeNode8.Text = "ArmA";
+			treeNode9.Name = "TSO";
+			treeNode9.Text = "TeamSpeak overlay";
+			treeNode10.Name = "TeamSpeak";
+			treeNode10.Text = "TeamSpeak";
+			treeNode11.Name = "ExternalApplication";
+			treeNode11.Text = "External application";
 			this.profileTree.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-				((System.Windows.Forms.TreeNode)(resources.GetObject("profileTree.Nodes"))),
-				((System.Windows.Forms.TreeNode)(resources.GetObject("profileTree.Nodes1"))),
-				((System.Windows.Forms.TreeNode)(resources.GetObject("profileTree.Nodes2"))),
-				((System.Windows.Forms.TreeNode)(resources.GetObject("profileTree.Nodes3")))});
+				treeNode4,
+				treeNode8,
+				treeNode10,
+				treeNode11});
 			this.profileTree.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.ProfileTree_AfterCheck);
 			this.profileTree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.ProfileTree_AfterSelect);
 			// 

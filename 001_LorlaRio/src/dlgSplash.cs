@@ -83,8 +83,8 @@ namespace LorlaRio
 		private void SwitchLed(PictureBox led, bool status)
 		{
 			// The query workers call this from background threads, so the change is marshalled to
-			// the UI thread.
-			if (led.InvokeRequired)
+			// the UI thread. The form is asked: a hidden LED has no window of its own to ask.
+			if (this.InvokeRequired)
 			{
 				this.Invoke(new MethodSwitchLed(SwitchLed), led, status);
 			}
