@@ -19,6 +19,10 @@ namespace LorlaRio
 
 		public ExternalApplicationControl()
 		{
+			// sizes first: anchored controls keep their distances to the parent's size at the time they are added
+			this.Size = new Size(432, 300);
+			groupBox1.Location = new Point(3, 3);
+			groupBox1.Size = new Size(426, 125);
 			label1.Location = new Point(10, 25);
 			label1.Size = new Size(300, 15);
 			label1.Text = "Executable";
@@ -37,13 +41,10 @@ namespace LorlaRio
 			parameters_tbox.Size = new Size(406, 20);
 			parameters_tbox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			groupBox1.Controls.AddRange(new Control[] { label1, path_tbox, path_select, label2, parameters_tbox });
-			groupBox1.Location = new Point(3, 3);
-			groupBox1.Size = new Size(426, 125);
 			groupBox1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			groupBox1.Text = "External application";
 			openFileDialog.Filter = "Executables|*.exe;*.bat;*.cmd|All files|*.*";
 			this.Controls.Add(groupBox1);
-			this.Size = new Size(432, 300);
 		}
 
 		public ExternalApplicationProfile Settings
