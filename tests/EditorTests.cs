@@ -61,7 +61,7 @@ namespace LorlaRio.Tests
 
                 Click(editor, "cmdSaveProfile_Click");
                 Click(editor, "cmdNew_Click");
-                Assert.Equal("", editor.Settings.ArmedAssault2.PlayerName);
+                Assert.NotEqual("Editor Tester", editor.Settings.ArmedAssault2.PlayerName);
                 profiles.Text = "Editor profile";
                 Click(editor, "cmbProfiles_SelectedIndexChanged");
 

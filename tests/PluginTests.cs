@@ -29,6 +29,7 @@ namespace LorlaRio.Tests
             profile.TeamspeakSettings.Activated = false;
             profile.Teamspeakoverlaysettings.Activated = false;
             ProfileEditorForm.CurrentProfile = profile;
+            Launcher.Plugins.RenretraLauncher = null;
             string seen = null;
             LaunchEventHandler handler = delegate { seen = Launcher.Plugins.Profile.Name; };
             Launcher.Plugins.OnLaunch += handler;

@@ -22,13 +22,9 @@ public class InstallerActions : Installer
     {
     }
     
+    // Runs after the uninstall: base.Uninstall raises it, and so does Mono's installutil, which calls no Uninstall override.
     private void InstallerActions_AfterUninstall(object sender, InstallEventArgs e)
     {
-    }
-
-    public override void Uninstall(IDictionary stateSaver)
-    {
-        base.Uninstall(stateSaver);
         try {
             if (MessageBox.Show("Shall all lorlaRio profiles be deleted?", "Delete profiles?", MessageBoxButtons.YesNo) == DialogResult.Yes) {
                 // Example: with roaming data at C:\Users\a\AppData\Roaming, tIndent is
@@ -68,6 +64,11 @@ public class InstallerActions : Installer
             }
         } catch {
         }
+    }
+
+    public override void Uninstall(IDictionary stateSaver)
+    {
+        base.Uninstall(stateSaver);
     }
 
     public override void Install(IDictionary savedState)

@@ -706,7 +706,7 @@ namespace LorlaRio
                 foreach (string code in statuscodes)
                 {
                     asd.Nodes["status"].Nodes.Add(code, code);
-                    if (code.Contains(TsInfoState.TsPortNotListed.ToString()))
+                    if (code.Contains(nameof(TsInfoState.TsPortNotListed)))
                     {
                         foreach (string port in portlist)
                         {
@@ -1028,6 +1028,7 @@ namespace LorlaRio
                 // "[TS]", the first "OK" and the first empty line, and the remaining lines are
                 // taken as port strings.
                 string[] array = comand.Split("\n".ToCharArray());
+                portlist.Clear();
                 foreach (string port in array)
                 {
                     portlist.Add(port);
