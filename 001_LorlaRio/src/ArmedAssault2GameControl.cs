@@ -852,6 +852,7 @@ namespace LorlaRio
                     }
                 }
                 while (count > 0);
+                response.Close();
 
                 return sb.ToString();
             }
@@ -896,7 +897,7 @@ namespace LorlaRio
 					fs.Close();
 					// Tag keeps the full path of the shown face. Delete and edit act on this path,
 					// not on the combo text.
-					this.equip_face_pic.Tag = LorlaRioConfig.Arma2FacePath + "\\" + this.equip_face.Text;
+					this.equip_face_pic.Tag = LorlaRioConfig.Arma2FacePath + Path.DirectorySeparatorChar + this.equip_face.Text;
 
 					tmp = "\n" + this.equip_face_pic.Image.PhysicalDimension.ToString();
 					FileInfo file = new FileInfo((String)this.equip_face_pic.Tag);

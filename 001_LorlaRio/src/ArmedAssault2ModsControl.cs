@@ -157,6 +157,7 @@ namespace LorlaRio {
             this.CheckSelectedMods(settings);
             this.mod_view.EndUpdate();
             this.mod_count.Text = this.mod_view.Nodes.Count.ToString();
+            this.UpdateUsedModsCounter();
         }
 
         public ArmedAssault2ModsProfile Settings {

@@ -363,6 +363,7 @@ namespace LorlaRio
                     }
                 }
                 while (Count > 0); // Ende des Streams ist erreicht
+                resp.Close();
 
                 return txt.ToString();
             }
@@ -404,7 +405,7 @@ namespace LorlaRio
                     equip_face_pic.Image = Image.FromStream(fs);
                     fs.Close();
 
-                    equip_face_pic.Tag = (LorlaRioConfig.FacePath + "\\" + equip_face.Text);
+                    equip_face_pic.Tag = (LorlaRioConfig.FacePath + Path.DirectorySeparatorChar + equip_face.Text);
                     
                     // show size information as tool-tip
                     msg = "\n" + equip_face_pic.Image.PhysicalDimension.ToString();

@@ -100,6 +100,7 @@ namespace LorlaRio
             // Update Mod Counter
             mod_view.EndUpdate();
             mod_count.Text = mod_view.Nodes.Count.ToString();
+            UpdateUsedModsCounter();
         }
 
         public ArmedAssaultModsProfile Settings

@@ -1,0 +1,331 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using LorlaRio;
+using Xunit;
+
+namespace LorlaRio.Tests
+{
+    /// <summary>
+    /// The ArmA and ArmA 2 pages (player, squads, faces, mods, sounds) driven through their own handlers.
+    /// My Documents and the data folder are the scratch HOME that test.runsettings gives the test host.
+    /// </summary>
+    public class GamePageTests : IDisposable
+    {
+        private static readonly string Docs = Microsoft.VisualBasic.FileIO.SpecialDirectories.MyDocuments;
+        private readonly string scratch = Path.Combine(Path.GetTempPath(), "lorlaRio-pages-" + Guid.NewGuid().ToString("N"));
+        private readonly Form form = new Form();
+        private Process server;
+
+        public GamePageTests()
+        {
+            Directory.CreateDirectory(scratch);
+            Directory.CreateDirectory(Path.GetDirectoryName(LorlaRioConfig.Squadsfile));
+            File.Delete(LorlaRioConfig.Squadsfile);
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            if (server != null)
+            {
+                server.Kill();
+                server.WaitForExit();
+            }
+            Directory.Delete(scratch, true);
+        }
+
+        private static T Get<T>(object o, string field)
+        {
+            Type type = o.GetType();
+            while (type.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance) == null) type = type.BaseType;
+            return (T)type.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static object Config(string game)
+        {
+            return game == "ArmA" ? (object)LorlaRioConfig.Arma : LorlaRioConfig.Arma2;
+        }
+
+        /// <summary>Empties the cached lists of the game's config object (through its setters).</summary>
+        private static void Reset(string game, params string[] lists)
+        {
+            foreach (string list in lists) Config(game).GetType().GetProperty(list).SetValue(Config(game), list == "LastPlayerName" ? "" : null);
+        }
+
+        /// <summary>Makes the game's player folders in My Documents empty.</summary>
+        private static string Players(string game)
+        {
+            foreach (string dir in new string[] { game, game + " Other Profiles" })
+            {
+                if (Directory.Exists(Path.Combine(Docs, dir))) Directory.Delete(Path.Combine(Docs, dir), true);
+                Directory.CreateDirectory(Path.Combine(Docs, dir));
+            }
+            return "." + game.Replace(" ", "") + "Profile";
+        }
+
+        private T Show<T>(T page) where T : Control
+        {
+            form.Controls.Add(page);
+            form.Show();
+            return page;
+        }
+
+        private Control Page(string arma, string arma2, string game)
+        {
+            return Show((Control)Activator.CreateInstance(typeof(ArmedAssaultConfig).Assembly.GetType("LorlaRio." + (game == "ArmA" ? arma : arma2))));
+        }
+
+        /// <summary>Installs a game folder: executable, the root folders that mark it, and the given subfolders.</summary>
+        private string InstallGame(string game, string exeFolder, params string[] folders)
+        {
+            string root = Path.Combine(scratch, "game");
+            foreach (string dir in new string[] { "dta", "addons", "campaigns", "missions", "mpmissions", exeFolder }.Concat(folders))
+                Directory.CreateDirectory(Path.Combine(root, dir));
+            string exe = game == "ArmA" ? "arma.exe" : "arma2.exe";
+            File.WriteAllText(Path.Combine(root, exe), "");
+            File.WriteAllText(Path.Combine(root, exeFolder, exe), "");
+            Config(game).GetType().GetProperty(game == "ArmA" ? "ArmedAssaultExecutable" : "ArmedAssault2Executable").SetValue(Config(game), Path.Combine(root, exeFolder, exe));
+            Reset(game, "InstalledMods");
+            return root;
+        }
+
+        /// <summary>Runs action and answers the file dialog it opens with the given file name text.</summary>
+        private static void Choose(FileDialog dialog, string text, Action action)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                Form dialogForm = (Form)typeof(CommonDialog).GetField("form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                if (dialogForm == null || !dialogForm.Visible) return;
+                timer.Stop();
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = text;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+        }
+
+        private static void Jpeg(string path, int size)
+        {
+            using (Bitmap bitmap = new Bitmap(size, size)) bitmap.Save(path, ImageFormat.Jpeg);
+        }
+
+        private string ServeSquads()
+        {
+            string www = Path.Combine(scratch, "www");
+            Directory.CreateDirectory(www);
+            File.WriteAllText(Path.Combine(www, "alpha.xml"), "<squad nick=\"A\">\n<member id=\"1\" nick=\"Sgt Smith\">\n</member>\n</squad>\n");
+            File.WriteAllText(Path.Combine(www, "bravo.xml"), "<squad nick=\"B\">\n<member id=\"2\" nick=\"Cpl Miller\">\n</member>\n</squad>\n");
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            server = Process.Start(new ProcessStartInfo("python3", "-m http.server --bind 127.0.0.1 " + port + " --directory " + www) { UseShellExecute = false, RedirectStandardError = true });
+            for (int i = 0; i < 50; i++)
+            {
+                try { new TcpClient("127.0.0.1", port).Close(); break; }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+            return "http://127.0.0.1:" + port + "/";
+        }
+
+        [Theory]
+        [InlineData("ArmA")]
+        [InlineData("ArmA 2")]
+        public void PlayerNamesAndSquadsComeFromThePlayerProfiles(string game)
+        {
+            string url = ServeSquads(), ext = Players(game);
+            File.WriteAllText(Path.Combine(Docs, game, "Sgt%20Smith" + ext), "squad=\"" + url + "alpha.xml\";\n");
+            Directory.CreateDirectory(Path.Combine(Docs, game + " Other Profiles", "Cpl%20Miller"));
+            File.WriteAllText(Path.Combine(Docs, game + " Other Profiles", "Cpl%20Miller", "Cpl%20Miller" + ext), "squad=\"" + url + "bravo.xml\";\n");
+            Registry.CurrentUser.CreateSubKey("Software\\Bohemia Interactive Studio\\" + game).SetValue("Player Name", "Sgt Smith");
+            Reset(game, "PlayerProfiles", "Squads", "LastPlayerName");
+
+            Control page = Page("ArmedAssaultGameControl", "ArmedAssault2GameControl", game);
+            ComboBox player = Get<ComboBox>(page, "equip_plname"), squad = Get<ComboBox>(page, "equip_xml");
+
+            Assert.Equal("Sgt Smith", player.Text);
+            Assert.Equal(new[] { "Cpl Miller", "Sgt Smith" }, player.Items.Cast<string>().OrderBy(s => s));
+            Assert.Equal(new[] { "", url + "alpha.xml", url + "bravo.xml" }, squad.Items.Cast<string>().OrderBy(s => s));
+            Assert.Equal(url + "alpha.xml", squad.Text);
+            Get<ToolStripMenuItem>(page, "showALLSquadUrlsToolStripMenuItem").PerformClick();
+            player.SelectedItem = "Cpl Miller";
+            Assert.Equal(new[] { url + "bravo.xml", "" }, squad.Items.Cast<string>());
+
+            squad.Text = url + "charlie.xml";
+            page.GetType().GetMethod("equip_xml_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { squad, new KeyEventArgs(Keys.Return) });
+            Assert.Contains(url + "charlie.xml", File.ReadAllText(LorlaRioConfig.Squadsfile));
+            squad.Text = url + "charlie.xml";
+            Assert.Single(Dialogs.Answer(DialogResult.Yes, delegate { Get<ToolStripMenuItem>(page, "toolStripMenuItem3").PerformClick(); }));
+            Assert.DoesNotContain("charlie.xml", File.ReadAllText(LorlaRioConfig.Squadsfile));
+            Assert.Contains(url + "bravo.xml", File.ReadAllText(LorlaRioConfig.Squadsfile));
+        }
+
+        [Theory]
+        [InlineData("ArmA")]
+        [InlineData("ArmA 2")]
+        public void FacesAreInsertedWithOverwriteAndDeleted(string game)
+        {
+            string faces = game == "ArmA" ? LorlaRioConfig.FacePath : LorlaRioConfig.Arma2FacePath;
+            if (Directory.Exists(faces)) Directory.Delete(faces, true);
+            Directory.CreateDirectory(faces);
+            File.WriteAllText(Path.Combine(faces, "face.jpg"), "old face");
+            Jpeg(Path.Combine(scratch, "face.jpg"), 8);
+            Jpeg(Path.Combine(scratch, "new.jpg"), 16);
+            Control page = Page("ArmedAssaultGameControl", "ArmedAssault2GameControl", game);
+            ComboBox face = Get<ComboBox>(page, "equip_face");
+            PictureBox picture = Get<PictureBox>(page, "equip_face_pic");
+
+            List<string> asked = Dialogs.Answer(DialogResult.Yes, delegate
+            {
+                Choose(Get<OpenFileDialog>(page, "openFaceFile"), "\"" + Path.Combine(scratch, "face.jpg") + "\" \"" + Path.Combine(scratch, "new.jpg") + "\"",
+                    delegate { Get<ToolStripMenuItem>(page, "insertToolStripMenuItem").PerformClick(); });
+            });
+
+            Assert.Contains("overwrite", Assert.Single(asked));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(scratch, "face.jpg")), File.ReadAllBytes(Path.Combine(faces, "face.jpg")));
+            Assert.Equal(new[] { "", "face.jpg", "new.jpg" }, face.Items.Cast<string>().OrderBy(s => s));
+            face.SelectedItem = "new.jpg";
+            Assert.Equal(new Size(16, 16), picture.Image.Size);
+            Assert.Contains(new FileInfo(Path.Combine(faces, "new.jpg")).Length + " byte", Get<ToolTip>(page, "face_tooltip").GetToolTip(picture));
+            string bin = Path.Combine(scratch, "bin"), path = Environment.GetEnvironmentVariable("PATH");
+            Directory.CreateDirectory(bin);
+            Process.Start("ln", "-s \"" + Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/standin")) + "\" " + bin + "/rundll32.exe").WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            Get<ToolStripMenuItem>(page, "editToolStripMenuItem").PerformClick();
+            Environment.SetEnvironmentVariable("PATH", path);
+            for (int i = 0; i < 50 && !File.Exists(bin + "/rundll32.exe.log"); i++) Thread.Sleep(100);
+            Assert.EndsWith("OpenAs_RunDLL " + Path.Combine(faces, "new.jpg") + "\n", File.ReadAllText(bin + "/rundll32.exe.log"));
+            Assert.Single(Dialogs.Answer(DialogResult.Yes, delegate { Get<ToolStripMenuItem>(page, "deleteToolStripMenuItem").PerformClick(); }));
+            Assert.False(File.Exists(Path.Combine(faces, "new.jpg")));
+            Assert.Equal(new[] { "face.jpg", "" }, face.Items.Cast<string>());
+        }
+
+        [Theory]
+        [InlineData("ArmA")]
+        [InlineData("ArmA 2")]
+        public void ModsAreListedTickedCountedAndRefreshed(string game)
+        {
+            string root = InstallGame(game, "beta", "beta/addons", "@cba", "mymod/addons");
+            Control page = Page("ArmedAssaultModsControl", "ArmedAssault2ModsControl", game);
+            TreeView mods = Get<TreeView>(page, "mod_view");
+            Assert.Equal("1", Get<Label>(page, "mod_use").Text);
+            PropertyInfo settings = page.GetType().GetProperty("Settings");
+            object profile = Activator.CreateInstance(settings.PropertyType);
+            ((List<string>)profile.GetType().GetProperty("Mods").GetValue(profile)).AddRange(new[] { "@cba", "gone" });
+
+            settings.SetValue(page, profile);
+
+            Assert.Equal(new[] { "@cba", "beta", "mymod" }, mods.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(s => s));
+            Assert.True(mods.Nodes["beta"].Checked);
+            Assert.Equal("3", Get<Label>(page, "mod_count").Text);
+            Assert.Equal("2", Get<Label>(page, "mod_use").Text);
+            Directory.CreateDirectory(Path.Combine(root, "@new"));
+            Get<Button>(page, "cmdRefresh").PerformClick();
+            Assert.Equal("4", Get<Label>(page, "mod_count").Text);
+            object saved = settings.GetValue(page);
+            Assert.Equal(new[] { "@cba" }, (List<string>)saved.GetType().GetProperty("Mods").GetValue(saved));
+        }
+
+        [Theory]
+        [InlineData("ArmA")]
+        [InlineData("ArmA 2")]
+        public void SoundProfilesAreSavedLoadedAndDeleted(string game)
+        {
+            File.Delete(LorlaRioConfig.SoundConfigFile);
+            string sounds = Path.Combine(scratch, "sounds");
+            Directory.CreateDirectory(sounds);
+            foreach (string file in new[] { "a.wav", "b.ogg", "c.txt" }) File.WriteAllText(Path.Combine(sounds, file), "sound");
+            Control page = Page("ArmedAssaultSoundControl", "ArmedAssault2SoundControl", game);
+            TextBox folder = Get<TextBox>(page, "source_folder_tbox");
+            ListView source = Get<ListView>(page, "source_files_view");
+            ComboBox selection = Get<ComboBox>(page, "cmbSelection");
+
+            folder.Text = sounds;
+            page.GetType().GetMethod("source_folder_tbox_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { folder, new KeyEventArgs(Keys.Return) });
+            Assert.Equal(new[] { "a.wav", "b.ogg" }, source.Items.Cast<ListViewItem>().Select(i => i.Text));
+            foreach (ListViewItem item in source.Items) item.Selected = true;
+            Get<Button>(page, "add_to_target").PerformClick();
+            selection.Text = "Mine";
+            Get<Button>(page, "save_file_setting").PerformClick();
+            File.Delete(Path.Combine(sounds, "b.ogg"));
+
+            Control reloaded = Page("ArmedAssaultSoundControl", "ArmedAssault2SoundControl", game);
+            Assert.Equal("Mine", Get<ComboBox>(reloaded, "cmbSelection").Text);
+            Assert.Equal(new[] { "a.wav" }, Get<ListView>(reloaded, "target_files_view").Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.DoesNotContain("b.ogg", File.ReadAllText(LorlaRioConfig.SoundConfigFile));
+            Get<Button>(reloaded, "removeSoundProfile").PerformClick();
+            Assert.DoesNotContain("Mine", File.ReadAllText(LorlaRioConfig.SoundConfigFile));
+            Assert.Empty(Get<ComboBox>(reloaded, "cmbSelection").Items);
+        }
+
+        [Theory]
+        [InlineData("@cba", "", true)]
+        [InlineData("mymod", "addons", true)]
+        [InlineData("oldmod", "dta", true)]
+        [InlineData("res", "addons", false)]
+        [InlineData("RES", "dta", false)]
+        [InlineData("maps", "", false)]
+        public void AModIsAnAtFolderOrOneWithAddonsOrDtaButNotRes(string folder, string inside, bool listed)
+        {
+            foreach (string game in new[] { "ArmA", "ArmA 2" })
+            {
+                InstallGame(game, "bin", Path.Combine(folder, inside));
+                string[] mods = (string[])Config(game).GetType().GetProperty("InstalledMods").GetValue(Config(game));
+                Assert.Equal(listed, mods.Contains(folder));
+                Directory.Delete(Path.Combine(scratch, "game"), true);
+            }
+        }
+
+        [Theory]
+        [InlineData("Sgt%20Smith", "Sgt Smith")]
+        [InlineData("Jo+Doe", "Jo Doe")]
+        [InlineData("M%c3%bcller", "M\u00fcller")]
+        [InlineData("100%%", "100%")]
+        public void PlayerNamesAreUrlDecoded(string file, string name)
+        {
+            foreach (string game in new[] { "ArmA", "ArmA 2" })
+            {
+                string ext = Players(game);
+                File.WriteAllText(Path.Combine(Docs, game, file + ext), "");
+                Reset(game, "PlayerProfiles");
+                object config = Config(game);
+                Assert.Equal(new[] { name }, (string[])config.GetType().GetProperty("PlayerProfiles").GetValue(config));
+                Assert.Equal(file, ((Dictionary<string, string>)config.GetType().GetProperty("EncodedPlayerProfiles").GetValue(config))[name]);
+            }
+        }
+
+        [Theory]
+        [InlineData(typeof(ArmedAssaultGameControl), true)]
+        [InlineData(typeof(ArmedAssaultGameControl), false)]
+        [InlineData(typeof(ArmedAssault2GameControl), true)]
+        [InlineData(typeof(ArmedAssault2GameControl), false)]
+        public void TheResolutionBoxIsSavedAndRestored(Type type, bool on)
+        {
+            Control page = Show((Control)Activator.CreateInstance(type));
+            CheckBox resolution = Get<CheckBox>(page, "param_res");
+            PropertyInfo settings = type.GetProperty("Settings");
+            resolution.Checked = on;
+
+            object profile = settings.GetValue(page);
+            resolution.Checked = !on;
+            settings.SetValue(page, profile);
+
+            Assert.Equal(on, (bool)profile.GetType().GetProperty("ResolutionActive").GetValue(profile));
+            Assert.Equal(on, resolution.Checked);
+        }
+    }
+}
