@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using LorlaRio;
 using LorlaRio.PluginInterface;
 using LorlaRio.Types;
@@ -18,6 +20,32 @@ namespace LorlaRio.Tests
             Assert.Same(Launcher.Plugins, plugin.Instance.Host);
             Assert.NotNull(plugin.Instance.GlobalSettings);
             Assert.Null(Launcher.Plugins.AvailablePlugins.Find("ArmA"));
+        }
+
+        [Fact]
+        public void PluginSettingsAreKeptInTheProfile()
+        {
+            IPlugin plugin = Launcher.Plugins.AvailablePlugins.Find("ExamplePlugin").Instance;
+            using (ProfileEditorForm editor = new ProfileEditorForm())
+            {
+                TreeNode node = ((TreeView)typeof(ProfileEditorForm).GetField("profileTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor)).Nodes["ExamplePlugin"];
+                PluginProfile settings = new PluginProfile();
+                settings.Settings.Add(new PluginSetting("message", "kept"));
+                plugin.ProfileSettings = settings;
+                node.Checked = true;
+                Profile profile = editor.Settings;
+                profile.Name = "plugin settings";
+                LorlaRioConfig.SaveProfile(profile);
+                plugin.ProfileSettings = new PluginProfile();
+                node.Checked = false;
+
+                editor.Settings = LorlaRioConfig.GetProfile("plugin settings");
+
+                Assert.True(node.Checked);
+                Assert.True(plugin.ProfileSettings.Activated);
+                Assert.Equal("kept", plugin.ProfileSettings.Settings.Find(delegate(PluginSetting s) { return s.Key == "message"; }).Value);
+                LorlaRioConfig.DeleteProfile("plugin settings");
+            }
         }
 
         [Fact]
