@@ -640,7 +640,8 @@ public class ArmedAssaultGameserverControl : System.Windows.Forms.UserControl
                 foreach(ListViewItem li in lvServers.SelectedItems)
                 {
                     lvServers.Items.Remove(li);
-                    LorlaRioConfig.GameServers.Remove((GameServerData)li.Tag);
+                    // by name: the other game's page may have reloaded the list since, so Tag can be a stale copy
+                    LorlaRioConfig.GameServers.RemoveAll(delegate(GameServerData s) { return s.Name == li.Text; });
                 }
                 // The list is saved once, after all selected servers are removed.
                 LorlaRioConfig.SaveGameServers();

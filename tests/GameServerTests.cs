@@ -1,0 +1,242 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Resources;
+using System.Threading;
+using System.Windows.Forms;
+using LorlaRio;
+using Xunit;
+
+namespace LorlaRio.Tests
+{
+    /// <summary>Starts stubs/gameserver.py and python3's http.server on free 127.0.0.1 ports, data in a scratch folder.</summary>
+    public class GameServerStandIns : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "lorlaRio-gs-" + Guid.NewGuid().ToString("N"));
+        public readonly int GamePort, HttpPort;
+        private readonly Process game, http;
+
+        public GameServerStandIns()
+        {
+            Directory.CreateDirectory(Dir);
+            WriteGameData(false);
+            string stub = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(stub, "stubs", "gameserver.py"))) stub = Path.GetDirectoryName(stub.TrimEnd('/'));
+            GamePort = GameServerTests.FreePort(SocketType.Dgram, ProtocolType.Udp);
+            HttpPort = GameServerTests.FreePort(SocketType.Stream, ProtocolType.Tcp);
+            game = Start(Path.Combine(stub, "stubs", "gameserver.py") + " " + GamePort + " " + Path.Combine(Dir, "gameserver.json"));
+            http = Start("-m http.server --bind 127.0.0.1 " + HttpPort + " --directory " + Dir);
+        }
+
+        private static Process Start(string args)
+        {
+            var p = Process.Start(new ProcessStartInfo("python3", "-u " + args) { UseShellExecute = false, RedirectStandardOutput = true });
+            p.StandardOutput.ReadLine(); // both print one line once they listen
+            return p;
+        }
+
+        public void WriteGameData(bool password)
+        {
+            File.WriteAllText(Path.Combine(Dir, "gameserver.json"), "{\"hostname\": \"Test Host\", \"gamever\": \"1.18\", \"mission\": \"Coop Sunrise\","
+                + " \"island\": \"sara\", \"maxplayers\": 10, \"password\": " + (password ? "true" : "false") + ", \"players\": ["
+                + "{\"name\": \"Miller\", \"team\": \"Alpha\", \"score\": 12, \"deaths\": 3}, {\"name\": \"Cooper\", \"team\": \"\", \"score\": 7, \"deaths\": 5}]}");
+        }
+
+        public void Dispose()
+        {
+            foreach (Process p in new[] { game, http }) { try { p.Kill(); p.WaitForExit(); } catch { } }
+            try { Directory.Delete(Dir, true); } catch { }
+        }
+    }
+
+    public class GameServerTests : IClassFixture<GameServerStandIns>
+    {
+        private readonly GameServerStandIns stubs;
+        private static readonly ResourceManager rm = new ResourceManager("LorlaRio.Messages", typeof(LorlaRioConfig).Assembly);
+
+        public GameServerTests(GameServerStandIns stubs) { this.stubs = stubs; }
+
+        internal static int FreePort(SocketType type, ProtocolType protocol)
+        {
+            using (var s = new Socket(AddressFamily.InterNetwork, type, protocol))
+            {
+                s.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+                return ((IPEndPoint)s.LocalEndPoint).Port;
+            }
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        private static void Click(object o, string handler)
+        {
+            typeof(ArmedAssaultGameserverControl).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
+        }
+
+        private sealed class Undo : IDisposable { public Action Action = () => { }; public void Dispose() { Action(); } }
+
+        /// <summary>Sets program settings (name, value, ...) in memory; disposing puts the old values back.</summary>
+        private static IDisposable Settings(params object[] pairs)
+        {
+            object settings = typeof(LorlaRioConfig).Assembly.GetType("LorlaRio.Properties.Settings").GetProperty("Default").GetValue(null);
+            var undo = new Undo();
+            for (int i = 0; i < pairs.Length; i += 2)
+            {
+                PropertyInfo p = settings.GetType().GetProperty((string)pairs[i]);
+                object old = p.GetValue(settings);
+                Action before = undo.Action;
+                undo.Action = () => { p.SetValue(settings, old); before(); };
+                p.SetValue(settings, pairs[i + 1]);
+            }
+            return undo;
+        }
+
+        private static bool PumpUntil(Func<bool> done, int seconds = 15)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
+            return done();
+        }
+
+        [Fact]
+        public void QueryReadsHostNameAndPlayers()
+        {
+            stubs.WriteGameData(false);
+            var info = new ArmedAssaultServerQueryInfo("127.0.0.1", stubs.GamePort);
+
+            Assert.Equal("Test Host", info.Hostname);
+            Assert.Equal("Coop Sunrise", info.Mission);
+            Assert.Equal(2, info.NumberOfPlayers);
+            Assert.Equal(new[] { "Miller Alpha 12 3", "Cooper  7 5" }, info.Players.Select(p => p.Name + " " + p.Team + " " + p.Score + " " + p.Deaths));
+        }
+
+        [Fact]
+        public void ServerPageAddsQueriesRemovesAndKeepsTheList()
+        {
+            stubs.WriteGameData(false);
+            int silentPort = FreePort(SocketType.Dgram, ProtocolType.Udp);
+            string a = "Page A " + silentPort, b = "Page B " + silentPort; // the test home's data folder is shared
+            using (Settings("ServerQueryRefreshSeconds", 0))
+            using (var form = new Form())
+            {
+                var page = new ArmedAssault2GameserverControl();
+                form.Controls.Add(page);
+                form.Show();
+                TreeView tree = Field<TreeView>(page, "server_status_tree");
+                Func<string> root = () => tree.Nodes.Count > 0 ? tree.Nodes[0].Text : "";
+                Action<string, int, string> add = (name, port, password) =>
+                {
+                    Field<TextBox>(page, "txtName").Text = name;
+                    Field<TextBox>(page, "txtIP").Text = "127.0.0.1";
+                    Field<TextBox>(page, "txtPort").Text = port.ToString();
+                    Field<TextBox>(page, "txtPassword").Text = password;
+                    Click(page, "server_add_Click");
+                };
+
+                add(a, stubs.GamePort, "");
+                Assert.True(PumpUntil(() => root() == "Test Host"), root());
+                add(b, silentPort, "pw");
+                Assert.True(PumpUntil(() => root() == rm.GetString("query_failed")), root());
+                Assert.Equal(new[] { rm.GetString("replace_server_question") }, Dialogs.Answer(DialogResult.Yes, () => add(b, silentPort + 1, "pw2")));
+
+                // reopened editor: it builds the ArmA 2 page before the ArmA page
+                page = new ArmedAssault2GameserverControl();
+                new ArmedAssaultGameserverControl();
+                form.Controls.Add(page);
+                Field<ListView>(page, "lvServers").Items.Cast<ListViewItem>().First(i => i.Text == a).Selected = true;
+                Click(page, "server_remove_Click");
+            }
+
+            try
+            {
+                ListView reloaded = Field<ListView>(new ArmedAssaultGameserverControl(), "lvServers");
+                Assert.DoesNotContain(reloaded.Items.Cast<ListViewItem>(), i => i.Text == a);
+                GameServerData kept = (GameServerData)reloaded.Items.Cast<ListViewItem>().Single(i => i.Text == b).Tag;
+                Assert.Equal(silentPort + 1, kept.Port);
+                Assert.Equal("pw2", kept.Password);
+            }
+            finally
+            {
+                LorlaRioConfig.GameServers.RemoveAll(s => s.Name == a || s.Name == b);
+                LorlaRioConfig.SaveGameServers();
+            }
+        }
+
+        [Theory]
+        [InlineData(5, false, false)]
+        [InlineData(45, false, true)]
+        [InlineData(45, true, false)]
+        public void ServerListIsParsedFilteredAndWarnsWhenOld(int ageMinutes, bool noWarning, bool warns)
+        {
+            File.WriteAllText(Path.Combine(stubs.Dir, "serverlist.txt"), "<serverlist created=\"" + DateTime.UtcNow.AddMinutes(-ageMinutes).ToString("yyyy-MM-dd HH:mm:ss") + "\">"
+                + "<server><name>Alpha One</name><ip>127.0.0.1</ip><port>2302</port></server>"
+                + "<server><name>Bravo Two</name><ip>127.0.0.1</ip><port>2402</port></server>"
+                + "<server><name>No Port</name><ip>127.0.0.1</ip></server></serverlist>");
+            List<string> boxes;
+            using (Settings("NoOutdatedServerListWarning", noWarning))
+            using (var dlg = new dlgServerList("http://127.0.0.1:" + stubs.HttpPort + "/serverlist.txt"))
+            {
+                dlg.Show();
+                Func<string[]> rows = () => dlg.lvServers.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[i.SubItems.Count - 1].Text).ToArray();
+                boxes = Dialogs.Answer(DialogResult.OK, () => PumpUntil(() => rows().Length == 2));
+                Assert.Equal(new[] { "Alpha One 2302", "Bravo Two 2402" }, rows());
+
+                Field<TextBox>(dlg, "txtFilter").Text = "bravo";
+                Assert.Equal(new[] { "Bravo Two 2402" }, rows());
+            }
+            Assert.Equal(warns ? new[] { rm.GetString("server_list_too_old") } : new string[0], boxes);
+        }
+
+        [Theory]
+        [InlineData(true, false, "", "picArmaLed")]
+        [InlineData(true, true, "", "picArmaLedLocked")]
+        [InlineData(true, true, "secret", "picArmaLed")]
+        [InlineData(false, false, "", "picArmaLedError")]
+        public void SplashLedShowsServerState(bool answers, bool serverPassword, string profilePassword, string lit)
+        {
+            stubs.WriteGameData(serverPassword);
+            var profile = new Profile();
+            profile.Name = "Splash " + Guid.NewGuid().ToString("N");
+            profile.TeamspeakSettings.Activated = false;
+            profile.Teamspeakoverlaysettings.Activated = false;
+            profile.GameserverSettings.Server = new GameServerData();
+            profile.GameserverSettings.Server.IPAddress = "127.0.0.1";
+            profile.GameserverSettings.Server.Port = answers ? stubs.GamePort : FreePort(SocketType.Dgram, ProtocolType.Udp);
+            profile.GameserverSettings.Server.Password = profilePassword;
+            LorlaRioConfig.SaveProfile(profile);
+
+            // disposed, not closed: closing would save these settings into the shared test home
+            using (Settings("CheckForUpdatesAsked", true, "CheckForUpdates", false, "ServerQueryRefreshSeconds", 1))
+            using (var splash = new dlgSplash())
+            try
+            {
+                splash.Show();
+                Field<ListBox>(splash, "lstProfiles").SelectedItem = profile.Name; // the user picks the profile
+                Assert.True(PumpUntil(() => !Field<System.Windows.Forms.Timer>(splash, "timerArma").Enabled));
+                PumpUntil(() => false, 1);
+                foreach (string led in new[] { "picArmaLed", "picArmaLedLocked", "picArmaLedError" })
+                    Assert.True(Field<PictureBox>(splash, led).Visible == (led == lit), led);
+                // a LED made on the query thread gets no clicks (Mono hands its events to that thread)
+                Assert.False(Field<PictureBox>(splash, lit).InvokeRequired);
+                if (answers) Assert.Equal("2", Field<Label>(splash, "lblArmaPlayers").Text);
+            }
+            finally
+            {
+                Field<System.ComponentModel.BackgroundWorker>(splash, "ArmaQueryWorker").CancelAsync();
+                LorlaRioConfig.DeleteProfile(profile.Name);
+            }
+        }
+    }
+}
