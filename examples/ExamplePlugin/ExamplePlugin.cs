@@ -81,9 +81,16 @@ namespace ExamplePlugin
 
         private void Launching()
         {
-            if (activated && Host.Profile != null)
+            // the launched profile's own settings: a launch from the splash screen never loaded them into the page
+            IProfile profile = Host.Profile;
+            if (profile == null) return;
+            foreach (IPluginProfile settings in profile.PluginSettings)
             {
-                Trace.WriteLine("ExamplePlugin: launching '" + Host.Profile.Name + "': " + message.Text);
+                if (settings.Name != Name || !settings.Activated) continue;
+                foreach (PluginSetting setting in settings.Settings)
+                {
+                    if (setting.Key == "message") Trace.WriteLine("ExamplePlugin: launching '" + profile.Name + "': " + setting.Value);
+                }
             }
         }
 
