@@ -60,7 +60,8 @@ namespace LorlaRio.Tests
         public void LaunchStartsArmAWithTheProfilesCommandLineAndRewritesThePlayerProfile()
         {
             NewFolder(Path.Combine(Docs, "ArmA"));
-            File.WriteAllText(Path.Combine(Docs, "ArmA", "Template.ArmAProfile"), "difficulty=\"veteran\";\r\n");
+            File.WriteAllText(Path.Combine(Docs, "ArmA", "Template.ArmAProfile"), "difficulty=\"veteran\";\r\nactiveKeys[]=\r\n{\r\n\"TT01\"\r\n};\r\n");
+            Properties.Settings.Default.allSPMissions = true;
             string exe = InstallGame("ArmA", "ARMA.exe");
             LorlaRioConfig.Arma.ArmedAssaultExecutable = exe;
             Profile p = NewProfile("Launch Tester");
@@ -76,6 +77,7 @@ namespace LorlaRio.Tests
             p.ModSettings.Mods = new List<string>(new string[] { "@a", "@b" });
 
             Launcher.Launch(p);
+            Properties.Settings.Default.allSPMissions = false;
 
             string[] start = WaitForStart(exe);
             Assert.Equal(Path.GetDirectoryName(exe), start[1]);
@@ -84,6 +86,7 @@ namespace LorlaRio.Tests
             Assert.StartsWith("difficulty=\"veteran\";", player);
             Assert.Contains("class Identity", player);
             Assert.Contains("squad=\"http://127.0.0.1/squad.xml\";", player);
+            Assert.Contains("\"M09\"", player);
         }
 
         [Theory]

@@ -237,7 +237,7 @@ namespace LorlaRio
 						Regex r2;
 						// Singleline lets the match span the multi-line block. The count of 1
 						// limits the replacement to the first match.
-						r2 = new Regex("activeKeys\\[\\].*};", System.Text.RegularExpressions.RegexOptions.Singleline);
+						r2 = new Regex("activeKeys\\[\\].*?};", System.Text.RegularExpressions.RegexOptions.Singleline);
 						profilecontent = r2.Replace(profilecontent, s, 1);
 					}
 				}
@@ -634,8 +634,12 @@ namespace LorlaRio
 			System.Diagnostics.Process[] processlist;
 			processlist = System.Diagnostics.Process.GetProcesses();
 			foreach (System.Diagnostics.Process process in processlist) {
-				if (process.ProcessName.ToLower() == name.ToLower()) {
-					return true;
+				try {
+					if (process.ProcessName.ToLower() == name.ToLower()) {
+						return true;
+					}
+				} catch (InvalidOperationException) {
+					// The process ended after the list was taken.
 				}
 			}
 			return false;
