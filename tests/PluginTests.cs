@@ -30,7 +30,7 @@ namespace LorlaRio.Tests
             {
                 TreeNode node = ((TreeView)typeof(ProfileEditorForm).GetField("profileTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor)).Nodes["ExamplePlugin"];
                 PluginProfile settings = new PluginProfile();
-                settings.Settings.Add(new PluginSetting("message", "kept"));
+                settings.Settings.Add(new PluginSetting { Key = "message", Value = "kept" });
                 plugin.ProfileSettings = settings;
                 node.Checked = true;
                 Profile profile = editor.Settings;

@@ -19,11 +19,5 @@ namespace LorlaRio.PluginInterface
         public PluginSetting()
         {
         }
-
-        public PluginSetting(string key, string value)
-        {
-            Key = key;
-            Value = value;
-        }
     }
 }

@@ -44,7 +44,7 @@ namespace ExamplePlugin
                 settings.Activated = activated;
                 settings.Name = Name;
                 settings.Version = Version;
-                settings.Settings.Add(new PluginSetting("message", message.Text));
+                settings.Settings.Add(new PluginSetting { Key = "message", Value = message.Text });
                 return settings;
             }
             set
