@@ -4,6 +4,7 @@ using System.Resources;
 using System.Windows.Forms;
 using LorlaRio;
 using Xunit;
+using static LorlaRio.Tests.Private;
 
 namespace LorlaRio.Tests
 {
@@ -12,16 +13,6 @@ namespace LorlaRio.Tests
     /// </summary>
     public class EditorTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        private static void Click(object owner, string handler)
-        {
-            owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { owner, EventArgs.Empty });
-        }
-
         [Fact]
         public void EveryTreeNodeHoldsItsPage()
         {

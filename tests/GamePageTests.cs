@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using LorlaRio;
 using Xunit;
+using static LorlaRio.Tests.Private;
 
 namespace LorlaRio.Tests
 {
@@ -43,13 +44,6 @@ namespace LorlaRio.Tests
                 server.WaitForExit();
             }
             Directory.Delete(scratch, true);
-        }
-
-        private static T Get<T>(object o, string field)
-        {
-            Type type = o.GetType();
-            while (type.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance) == null) type = type.BaseType;
-            return (T)type.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         private static object Config(string game)
@@ -107,11 +101,11 @@ namespace LorlaRio.Tests
             timer.Interval = 100;
             timer.Tick += delegate
             {
-                Form dialogForm = (Form)typeof(CommonDialog).GetField("form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                Form dialogForm = Field<Form>(dialog, "form");
                 if (dialogForm == null || !dialogForm.Visible) return;
                 timer.Stop();
-                Get<ComboBox>(dialog, "fileNameComboBox").Text = text;
-                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = text;
+                Click(dialog, "OnClickOpenSaveButton");
             };
             timer.Start();
             try { action(); }
@@ -155,21 +149,21 @@ namespace LorlaRio.Tests
             Reset(game, "PlayerProfiles", "Squads", "LastPlayerName");
 
             Control page = Page("ArmedAssaultGameControl", "ArmedAssault2GameControl", game);
-            ComboBox player = Get<ComboBox>(page, "equip_plname"), squad = Get<ComboBox>(page, "equip_xml");
+            ComboBox player = Field<ComboBox>(page, "equip_plname"), squad = Field<ComboBox>(page, "equip_xml");
 
             Assert.Equal("Sgt Smith", player.Text);
             Assert.Equal(new[] { "Cpl Miller", "Sgt Smith" }, player.Items.Cast<string>().OrderBy(s => s));
             Assert.Equal(new[] { "", url + "alpha.xml", url + "bravo.xml" }, squad.Items.Cast<string>().OrderBy(s => s));
             Assert.Equal(url + "alpha.xml", squad.Text);
-            Get<ToolStripMenuItem>(page, "showALLSquadUrlsToolStripMenuItem").PerformClick();
+            Field<ToolStripMenuItem>(page, "showALLSquadUrlsToolStripMenuItem").PerformClick();
             player.SelectedItem = "Cpl Miller";
             Assert.Equal(new[] { url + "bravo.xml", "" }, squad.Items.Cast<string>());
 
             squad.Text = url + "charlie.xml";
-            page.GetType().GetMethod("equip_xml_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { squad, new KeyEventArgs(Keys.Return) });
+            Call(page, "equip_xml_KeyDown", squad, new KeyEventArgs(Keys.Return));
             Assert.Contains(url + "charlie.xml", File.ReadAllText(LorlaRioConfig.Squadsfile));
             squad.Text = url + "charlie.xml";
-            Assert.Single(Dialogs.Answer(DialogResult.Yes, delegate { Get<ToolStripMenuItem>(page, "toolStripMenuItem3").PerformClick(); }));
+            Assert.Single(Dialogs.Answer(DialogResult.Yes, delegate { Field<ToolStripMenuItem>(page, "toolStripMenuItem3").PerformClick(); }));
             Assert.DoesNotContain("charlie.xml", File.ReadAllText(LorlaRioConfig.Squadsfile));
             Assert.Contains(url + "bravo.xml", File.ReadAllText(LorlaRioConfig.Squadsfile));
         }
@@ -186,13 +180,13 @@ namespace LorlaRio.Tests
             Jpeg(Path.Combine(scratch, "face.jpg"), 8);
             Jpeg(Path.Combine(scratch, "new.jpg"), 16);
             Control page = Page("ArmedAssaultGameControl", "ArmedAssault2GameControl", game);
-            ComboBox face = Get<ComboBox>(page, "equip_face");
-            PictureBox picture = Get<PictureBox>(page, "equip_face_pic");
+            ComboBox face = Field<ComboBox>(page, "equip_face");
+            PictureBox picture = Field<PictureBox>(page, "equip_face_pic");
 
             List<string> asked = Dialogs.Answer(DialogResult.Yes, delegate
             {
-                Choose(Get<OpenFileDialog>(page, "openFaceFile"), "\"" + Path.Combine(scratch, "face.jpg") + "\" \"" + Path.Combine(scratch, "new.jpg") + "\"",
-                    delegate { Get<ToolStripMenuItem>(page, "insertToolStripMenuItem").PerformClick(); });
+                Choose(Field<OpenFileDialog>(page, "openFaceFile"), "\"" + Path.Combine(scratch, "face.jpg") + "\" \"" + Path.Combine(scratch, "new.jpg") + "\"",
+                    delegate { Field<ToolStripMenuItem>(page, "insertToolStripMenuItem").PerformClick(); });
             });
 
             Assert.Contains("overwrite", Assert.Single(asked));
@@ -200,16 +194,16 @@ namespace LorlaRio.Tests
             Assert.Equal(new[] { "", "face.jpg", "new.jpg" }, face.Items.Cast<string>().OrderBy(s => s));
             face.SelectedItem = "new.jpg";
             Assert.Equal(new Size(16, 16), picture.Image.Size);
-            Assert.Contains(new FileInfo(Path.Combine(faces, "new.jpg")).Length + " byte", Get<ToolTip>(page, "face_tooltip").GetToolTip(picture));
+            Assert.Contains(new FileInfo(Path.Combine(faces, "new.jpg")).Length + " byte", Field<ToolTip>(page, "face_tooltip").GetToolTip(picture));
             string bin = Path.Combine(scratch, "bin"), path = Environment.GetEnvironmentVariable("PATH");
             Directory.CreateDirectory(bin);
             Process.Start("ln", "-s \"" + Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/standin")) + "\" " + bin + "/rundll32.exe").WaitForExit();
             Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
-            Get<ToolStripMenuItem>(page, "editToolStripMenuItem").PerformClick();
+            Field<ToolStripMenuItem>(page, "editToolStripMenuItem").PerformClick();
             Environment.SetEnvironmentVariable("PATH", path);
             for (int i = 0; i < 50 && !File.Exists(bin + "/rundll32.exe.log"); i++) Thread.Sleep(100);
             Assert.EndsWith("OpenAs_RunDLL " + Path.Combine(faces, "new.jpg") + "\n", File.ReadAllText(bin + "/rundll32.exe.log"));
-            Assert.Single(Dialogs.Answer(DialogResult.Yes, delegate { Get<ToolStripMenuItem>(page, "deleteToolStripMenuItem").PerformClick(); }));
+            Assert.Single(Dialogs.Answer(DialogResult.Yes, delegate { Field<ToolStripMenuItem>(page, "deleteToolStripMenuItem").PerformClick(); }));
             Assert.False(File.Exists(Path.Combine(faces, "new.jpg")));
             Assert.Equal(new[] { "face.jpg", "" }, face.Items.Cast<string>());
         }
@@ -221,8 +215,8 @@ namespace LorlaRio.Tests
         {
             string root = InstallGame(game, "beta", "beta/addons", "@cba", "mymod/addons");
             Control page = Page("ArmedAssaultModsControl", "ArmedAssault2ModsControl", game);
-            TreeView mods = Get<TreeView>(page, "mod_view");
-            Assert.Equal("1", Get<Label>(page, "mod_use").Text);
+            TreeView mods = Field<TreeView>(page, "mod_view");
+            Assert.Equal("1", Field<Label>(page, "mod_use").Text);
             PropertyInfo settings = page.GetType().GetProperty("Settings");
             object profile = Activator.CreateInstance(settings.PropertyType);
             ((List<string>)profile.GetType().GetProperty("Mods").GetValue(profile)).AddRange(new[] { "@cba", "gone" });
@@ -231,11 +225,11 @@ namespace LorlaRio.Tests
 
             Assert.Equal(new[] { "@cba", "beta", "mymod" }, mods.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(s => s));
             Assert.True(mods.Nodes["beta"].Checked);
-            Assert.Equal("3", Get<Label>(page, "mod_count").Text);
-            Assert.Equal("2", Get<Label>(page, "mod_use").Text);
+            Assert.Equal("3", Field<Label>(page, "mod_count").Text);
+            Assert.Equal("2", Field<Label>(page, "mod_use").Text);
             Directory.CreateDirectory(Path.Combine(root, "@new"));
-            Get<Button>(page, "cmdRefresh").PerformClick();
-            Assert.Equal("4", Get<Label>(page, "mod_count").Text);
+            Field<Button>(page, "cmdRefresh").PerformClick();
+            Assert.Equal("4", Field<Label>(page, "mod_count").Text);
             object saved = settings.GetValue(page);
             Assert.Equal(new[] { "@cba" }, (List<string>)saved.GetType().GetProperty("Mods").GetValue(saved));
         }
@@ -250,26 +244,26 @@ namespace LorlaRio.Tests
             Directory.CreateDirectory(sounds);
             foreach (string file in new[] { "a.wav", "b.ogg", "c.txt" }) File.WriteAllText(Path.Combine(sounds, file), "sound");
             Control page = Page("ArmedAssaultSoundControl", "ArmedAssault2SoundControl", game);
-            TextBox folder = Get<TextBox>(page, "source_folder_tbox");
-            ListView source = Get<ListView>(page, "source_files_view");
-            ComboBox selection = Get<ComboBox>(page, "cmbSelection");
+            TextBox folder = Field<TextBox>(page, "source_folder_tbox");
+            ListView source = Field<ListView>(page, "source_files_view");
+            ComboBox selection = Field<ComboBox>(page, "cmbSelection");
 
             folder.Text = sounds;
-            page.GetType().GetMethod("source_folder_tbox_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { folder, new KeyEventArgs(Keys.Return) });
+            Call(page, "source_folder_tbox_KeyDown", folder, new KeyEventArgs(Keys.Return));
             Assert.Equal(new[] { "a.wav", "b.ogg" }, source.Items.Cast<ListViewItem>().Select(i => i.Text));
             foreach (ListViewItem item in source.Items) item.Selected = true;
-            Get<Button>(page, "add_to_target").PerformClick();
+            Field<Button>(page, "add_to_target").PerformClick();
             selection.Text = "Mine";
-            Get<Button>(page, "save_file_setting").PerformClick();
+            Field<Button>(page, "save_file_setting").PerformClick();
             File.Delete(Path.Combine(sounds, "b.ogg"));
 
             Control reloaded = Page("ArmedAssaultSoundControl", "ArmedAssault2SoundControl", game);
-            Assert.Equal("Mine", Get<ComboBox>(reloaded, "cmbSelection").Text);
-            Assert.Equal(new[] { "a.wav" }, Get<ListView>(reloaded, "target_files_view").Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal("Mine", Field<ComboBox>(reloaded, "cmbSelection").Text);
+            Assert.Equal(new[] { "a.wav" }, Field<ListView>(reloaded, "target_files_view").Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.DoesNotContain("b.ogg", File.ReadAllText(LorlaRioConfig.SoundConfigFile));
-            Get<Button>(reloaded, "removeSoundProfile").PerformClick();
+            Field<Button>(reloaded, "removeSoundProfile").PerformClick();
             Assert.DoesNotContain("Mine", File.ReadAllText(LorlaRioConfig.SoundConfigFile));
-            Assert.Empty(Get<ComboBox>(reloaded, "cmbSelection").Items);
+            Assert.Empty(Field<ComboBox>(reloaded, "cmbSelection").Items);
         }
 
         [Theory]
@@ -316,7 +310,7 @@ namespace LorlaRio.Tests
         public void TheResolutionBoxIsSavedAndRestored(Type type, bool on)
         {
             Control page = Show((Control)Activator.CreateInstance(type));
-            CheckBox resolution = Get<CheckBox>(page, "param_res");
+            CheckBox resolution = Field<CheckBox>(page, "param_res");
             PropertyInfo settings = type.GetProperty("Settings");
             resolution.Checked = on;
 

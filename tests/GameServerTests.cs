@@ -11,6 +11,7 @@ using System.Threading;
 using System.Windows.Forms;
 using LorlaRio;
 using Xunit;
+using static LorlaRio.Tests.Private;
 
 namespace LorlaRio.Tests
 {
@@ -68,21 +69,6 @@ namespace LorlaRio.Tests
                 s.Bind(new IPEndPoint(IPAddress.Loopback, 0));
                 return ((IPEndPoint)s.LocalEndPoint).Port;
             }
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        private static void Click(object o, string handler)
-        {
-            typeof(ArmedAssaultGameserverControl).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
         }
 
         private sealed class Undo : IDisposable { public Action Action = () => { }; public void Dispose() { Action(); } }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using LorlaRio;
 using LorlaRio.PluginInterface;
@@ -28,7 +27,7 @@ namespace LorlaRio.Tests
             IPlugin plugin = Launcher.Plugins.AvailablePlugins.Find("ExamplePlugin").Instance;
             using (ProfileEditorForm editor = new ProfileEditorForm())
             {
-                TreeNode node = ((TreeView)typeof(ProfileEditorForm).GetField("profileTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor)).Nodes["ExamplePlugin"];
+                TreeNode node = Private.Field<TreeView>(editor, "profileTree").Nodes["ExamplePlugin"];
                 PluginProfile settings = new PluginProfile();
                 settings.Settings.Add(new PluginSetting { Key = "message", Value = "kept" });
                 plugin.ProfileSettings = settings;

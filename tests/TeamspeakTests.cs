@@ -5,11 +5,11 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using LorlaRio;
 using Xunit;
+using static LorlaRio.Tests.Private;
 
 namespace LorlaRio.Tests
 {
@@ -44,16 +44,6 @@ namespace LorlaRio.Tests
             int p = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             return p;
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
         // "text(child child)" of a node and everything under it

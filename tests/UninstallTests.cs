@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using LorlaRio;
 using Xunit;
@@ -38,7 +37,7 @@ namespace LorlaRio.Tests
                 object installer = Activator.CreateInstance(typeof(Launcher).Assembly.GetType("LorlaRio.InstallerActions"));
 
                 // what installutil /u calls
-                var texts = Dialogs.Answer(answer, delegate { installer.GetType().GetMethod("OnAfterUninstall", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(installer, new object[] { new Hashtable() }); });
+                var texts = Dialogs.Answer(answer, delegate { Private.Call(installer, "OnAfterUninstall", new Hashtable()); });
 
                 Assert.Single(texts);
                 foreach (string folder in folders) Assert.Equal(kept, Directory.Exists(folder));
