@@ -19,8 +19,8 @@ namespace LorlaRio.Tests
     public class GameServerStandIns : IDisposable
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "lorlaRio-gs-" + Guid.NewGuid().ToString("N"));
-        public readonly int GamePort, HttpPort;
-        private readonly Process game, http;
+        public readonly int GamePort, HttpPort, TsPort;
+        private readonly Process game, http, ts;
 
         public GameServerStandIns()
         {
@@ -32,6 +32,8 @@ namespace LorlaRio.Tests
             HttpPort = GameServerTests.FreePort(SocketType.Stream, ProtocolType.Tcp);
             game = Start(Path.Combine(stub, "stubs", "gameserver.py") + " " + GamePort + " " + Path.Combine(Dir, "gameserver.json"));
             http = Start("-m http.server --bind 127.0.0.1 " + HttpPort + " --directory " + Dir);
+            TsPort = GameServerTests.FreePort(SocketType.Stream, ProtocolType.Tcp);
+            ts = Start(Path.Combine(stub, "stubs", "tsserver.py") + " " + TsPort + " --idle 300");
         }
 
         private static Process Start(string args)
@@ -50,7 +52,7 @@ namespace LorlaRio.Tests
 
         public void Dispose()
         {
-            foreach (Process p in new[] { game, http }) { try { p.Kill(); p.WaitForExit(); } catch { } }
+            foreach (Process p in new[] { game, http, ts }) { try { p.Kill(); p.WaitForExit(); } catch { } }
             try { Directory.Delete(Dir, true); } catch { }
         }
     }
@@ -195,7 +197,10 @@ namespace LorlaRio.Tests
             stubs.WriteGameData(serverPassword);
             var profile = new Profile();
             profile.Name = "Splash " + Guid.NewGuid().ToString("N");
-            profile.TeamspeakSettings.Activated = false;
+            profile.TeamspeakSettings.Activated = answers; // the voice stand-in answers along
+            profile.TeamspeakSettings.ServerData.ServerAdr = "127.0.0.1";
+            profile.TeamspeakSettings.ServerData.ServerPort = "8767";
+            profile.TeamspeakSettings.ServerData.QueryPort = stubs.TsPort.ToString();
             profile.Teamspeakoverlaysettings.Activated = false;
             profile.GameserverSettings.Server = new GameServerData();
             profile.GameserverSettings.Server.IPAddress = "127.0.0.1";
@@ -204,23 +209,30 @@ namespace LorlaRio.Tests
             LorlaRioConfig.SaveProfile(profile);
 
             // disposed, not closed: closing would save these settings into the shared test home
-            using (Settings("CheckForUpdatesAsked", true, "CheckForUpdates", false, "ServerQueryRefreshSeconds", 1))
+            // the splash opens with the last used profile, as at the program's start
+            using (Settings("CheckForUpdatesAsked", true, "CheckForUpdates", false, "ServerQueryRefreshSeconds", 1, "LastUsedProfile", profile.Name))
             using (var splash = new dlgSplash())
             try
             {
                 splash.Show();
-                Field<ListBox>(splash, "lstProfiles").SelectedItem = profile.Name; // the user picks the profile
-                Assert.True(PumpUntil(() => !Field<System.Windows.Forms.Timer>(splash, "timerArma").Enabled));
+                Assert.True(PumpUntil(() => !Field<System.Windows.Forms.Timer>(splash, "timerArma").Enabled && !Field<System.Windows.Forms.Timer>(splash, "timerTs").Enabled));
                 PumpUntil(() => false, 1);
                 foreach (string led in new[] { "picArmaLed", "picArmaLedLocked", "picArmaLedError" })
                     Assert.True(Field<PictureBox>(splash, led).Visible == (led == lit), led);
-                // a LED made on the query thread gets no clicks (Mono hands its events to that thread)
-                Assert.False(Field<PictureBox>(splash, lit).InvokeRequired);
-                if (answers) Assert.Equal("2", Field<Label>(splash, "lblArmaPlayers").Text);
+                // a LED or label made on the query thread gets no paint or clicks (Mono hands its events to that thread)
+                var shown = new Control[] { Field<PictureBox>(splash, lit), Field<Label>(splash, "lblArmaPlayers"), Field<PictureBox>(splash, "picTsLed"), Field<Label>(splash, "lblTsPlayers") };
+                Assert.DoesNotContain(shown.Take(answers ? 4 : 1), c => c.InvokeRequired);
+                if (answers)
+                {
+                    Assert.Equal("2", shown[1].Text);
+                    Assert.True(shown[2].Visible);
+                    Assert.Equal("4", shown[3].Text);
+                }
             }
             finally
             {
                 Field<System.ComponentModel.BackgroundWorker>(splash, "ArmaQueryWorker").CancelAsync();
+                Field<System.ComponentModel.BackgroundWorker>(splash, "TsQueryWorker").CancelAsync();
                 LorlaRioConfig.DeleteProfile(profile.Name);
             }
         }

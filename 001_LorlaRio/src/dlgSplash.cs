@@ -35,7 +35,9 @@ namespace LorlaRio
 			this.Opacity = 0;
 			this.SwitchOffLeds();
 			// This starts the server queries before the form is shown. The workers run one query,
-			// then idle in their hold-off loop while the form is not visible.
+			// then idle in their hold-off loop while the form is not visible. The form gets its
+			// handle first, so their LED changes already go through Invoke to the UI thread.
+			this.CreateHandle();
 			this.SelectProfile(Properties.Settings.Default.LastUsedProfile);
 
 			this.lstProfiles.Items.AddRange(LorlaRioConfig.ProfileNames);
@@ -585,7 +587,7 @@ namespace LorlaRio
 		
 		private void SetLabelText(Label label, string text)
 		{
-			if (label.InvokeRequired)
+			if (this.InvokeRequired)
 			{
 				this.Invoke(new MethodSetLabelText(SetLabelText), label, text);
 			}
@@ -598,7 +600,7 @@ namespace LorlaRio
 		private delegate void MethodSetTooltip(Control control, string text);
 		private void SetTooltip(Control control, string text)
 		{
-			if (control.InvokeRequired)
+			if (this.InvokeRequired)
 			{
 				this.Invoke(new MethodSetTooltip(SetTooltip), control, text);
 			}
