@@ -3,6 +3,7 @@
 # It answers the 10-byte request FE FD 00 <4-byte id> FF FF FF on 127.0.0.1:PORT with
 #   00 <the 4-byte id>  key NUL value NUL ... "mission" NUL value NUL  NUL
 #   "player_" NUL "team_" NUL "score_" NUL "deaths_" NUL NUL  then per player: name NUL team NUL score NUL deaths NUL
+# (the program looks for "player_" from the 48th NUL-separated entry on, so every key it reads is sent)
 # built from a JSON data file that is read again for every query (so edits show on the next query).
 # Usage: python3 stubs/gameserver.py PORT [DATAFILE]   (DATAFILE defaults to stubs/gameserver.json)
 # Runs until killed (Ctrl+C / SIGTERM).
@@ -26,13 +27,13 @@ def reply(session):
     keys = [
         ("gamename", d.get("gamename", "arma")), ("gamever", version), ("groupid", d.get("groupid", 261)),
         ("hostname", d.get("hostname", "")), ("hostport", port), ("mapname", d.get("island", "")),
-        ("gametype", d.get("gametype", "")), ("numplayers", len(players)), ("numteams", len({p.get("team", "") for p in players} - {""})),
+        ("gametype", d.get("gametype", "")), ("numplayers", len(players)),
         ("maxplayers", d.get("maxplayers", 0)), ("gamemode", d.get("gamemode", "")), ("timeleft", d.get("timeleft", "")),
+        ("timelimit", d.get("timelimit", "")),
         ("password", 1 if d.get("password") else 0), ("param1", d.get("param1", "")), ("param2", d.get("param2", "")),
         ("actver", version.replace(".", "")), ("reqver", version.replace(".", "")), ("mod", d.get("mod", "")),
         ("equalModRequired", 1 if d.get("equalModRequired") else 0), ("gameState", 14 if mission else 2),
-        ("dedicated", 1), ("platform", d.get("platform", "linux")), ("impl", "sockets"),
-        ("language", d.get("language", 65545)), ("difficulty", d.get("difficulty", 1)),
+        ("platform", d.get("platform", "linux")), ("impl", d.get("impl", "")),
         ("mission", mission),  # the program stops reading keys here, so it comes last
     ]
     body = "".join(k + "\0" + text(v) + "\0" for k, v in keys) + "\0"

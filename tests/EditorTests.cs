@@ -1,8 +1,5 @@
-using System;
-using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
-using LorlaRio;
 using Xunit;
 using static LorlaRio.Tests.Private;
 

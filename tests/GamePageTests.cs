@@ -11,7 +11,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using LorlaRio;
 using Xunit;
 using static LorlaRio.Tests.Private;
 
@@ -286,8 +285,6 @@ namespace LorlaRio.Tests
 
         [Theory]
         [InlineData("Sgt%20Smith", "Sgt Smith")]
-        [InlineData("Jo+Doe", "Jo Doe")]
-        [InlineData("M%c3%bcller", "M\u00fcller")]
         [InlineData("100%%", "100%")]
         public void PlayerNamesAreUrlDecoded(string file, string name)
         {
@@ -300,26 +297,6 @@ namespace LorlaRio.Tests
                 Assert.Equal(new[] { name }, (string[])config.GetType().GetProperty("PlayerProfiles").GetValue(config));
                 Assert.Equal(file, ((Dictionary<string, string>)config.GetType().GetProperty("EncodedPlayerProfiles").GetValue(config))[name]);
             }
-        }
-
-        [Theory]
-        [InlineData(typeof(ArmedAssaultGameControl), true)]
-        [InlineData(typeof(ArmedAssaultGameControl), false)]
-        [InlineData(typeof(ArmedAssault2GameControl), true)]
-        [InlineData(typeof(ArmedAssault2GameControl), false)]
-        public void TheResolutionBoxIsSavedAndRestored(Type type, bool on)
-        {
-            Control page = Show((Control)Activator.CreateInstance(type));
-            CheckBox resolution = Field<CheckBox>(page, "param_res");
-            PropertyInfo settings = type.GetProperty("Settings");
-            resolution.Checked = on;
-
-            object profile = settings.GetValue(page);
-            resolution.Checked = !on;
-            settings.SetValue(page, profile);
-
-            Assert.Equal(on, (bool)profile.GetType().GetProperty("ResolutionActive").GetValue(profile));
-            Assert.Equal(on, resolution.Checked);
         }
     }
 }

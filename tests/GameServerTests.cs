@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
-using LorlaRio;
 using Xunit;
 using static LorlaRio.Tests.Private;
 

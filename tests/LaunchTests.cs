@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Xml.Serialization;
-using LorlaRio;
 using Xunit;
 
 namespace LorlaRio.Tests

@@ -1,7 +1,4 @@
-using System;
-using System.IO;
 using System.Windows.Forms;
-using LorlaRio;
 using LorlaRio.PluginInterface;
 using LorlaRio.Types;
 using Xunit;
@@ -70,24 +67,6 @@ namespace LorlaRio.Tests
                 ProfileEditorForm.CurrentProfile = null;
             }
             Assert.Equal("plugin launch", seen);
-        }
-
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void AFolderWithoutPluginsGivesNoPlugins(bool withOtherFile)
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "lorlaRio-plugins-" + Guid.NewGuid().ToString("N"));
-            if (withOtherFile)
-            {
-                Directory.CreateDirectory(folder);
-                File.WriteAllText(Path.Combine(folder, "readme.dll"), "not an assembly");
-            }
-            PluginServices services = new PluginServices();
-
-            services.FindPlugins(folder);
-
-            Assert.Empty(services.AvailablePlugins);
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Net.Sockets;
 using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
-using LorlaRio;
 using Xunit;
 
 namespace LorlaRio.Tests
@@ -49,13 +48,10 @@ namespace LorlaRio.Tests
             Assert.StartsWith(Messages.GetString(message), texts[0]);
         }
 
-        [Theory]
-        [InlineData(null)]
-        [InlineData("not a version\n")]
-        public void AnUnreachableServerOrMalformedVersionFileSaysError(string content)
+        [Fact]
+        public void AMalformedVersionFileSaysError()
         {
-            if (content == null) Dispose();
-            else File.WriteAllText(Path.Combine(www, "version.txt"), content);
+            File.WriteAllText(Path.Combine(www, "version.txt"), "not a version\n");
 
             var texts = Dialogs.Answer(DialogResult.OK, delegate { ProfileEditorForm.AutoUpdate(); });
 

@@ -1,9 +1,7 @@
-using System;
-
 namespace LorlaRio
 {
 	/// <summary>
-	/// Serverseite für ArmA 2: dieselbe Seite wie für ArmA, nur mit dem ArmA 2 Serverprofil.
+	/// Server page for ArmA 2: the same page as for ArmA, with the ArmA 2 server profile.
 	/// </summary>
 	public class ArmedAssault2GameserverControl : ArmedAssaultGameserverControl
 	{
@@ -18,7 +16,7 @@ namespace LorlaRio
 			set
 			{
 				ArmedAssaultGameserverProfile profile = new ArmedAssaultGameserverProfile();
-				profile.Server = (value.Server == null) ? new GameServerData() : value.Server;
+				profile.Server = value.Server;
 				base.Settings = profile;
 			}
 		}

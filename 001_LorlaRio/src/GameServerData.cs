@@ -1,12 +1,8 @@
-using System;
-using System.Xml.Serialization;
-
 namespace LorlaRio
 {
 	/// <summary>
-	/// Ein Spielserver der Serverliste; wird per XmlSerializer im Profil und in der Serverliste gespeichert.
+	/// A game server of the server list; XmlSerializer saves it in the profile and in the server list.
 	/// </summary>
-	[XmlRoot("gameserver")]
 	public class GameServerData
 	{
 		public string Name = "";

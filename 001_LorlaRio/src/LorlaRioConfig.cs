@@ -8,8 +8,8 @@ using System.Xml.Serialization;
 namespace LorlaRio
 {
 	/// <summary>
-	/// Zentrale Einstellungen des Launchers: Pfade der Datendateien im Benutzerordner "lorlaRio",
-	/// gespeicherte Profile, Serverliste und die URLs aus der .config-Datei des Programms.
+	/// Central settings of the launcher: paths of the data files in the user's "lorlaRio" folder,
+	/// saved profiles, the server list and the URLs from the program's .config file.
 	/// </summary>
 	public static class LorlaRioConfig
 	{

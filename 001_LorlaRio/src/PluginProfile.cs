@@ -5,8 +5,8 @@ using LorlaRio.PluginInterface;
 namespace LorlaRio
 {
 	/// <summary>
-	/// Einstellungen eines Plugins, gespeichert im Profil unter pluginsettings/plugin
-	/// und als globale Plugin-Einstellungen.
+	/// Settings of a plugin, saved in the profile under pluginsettings/plugin
+	/// and as the global plugin settings.
 	/// </summary>
 	public class PluginProfile : IPluginProfile
 	{
@@ -37,7 +37,7 @@ namespace LorlaRio
 		public List<PluginSetting> Settings
 		{
 			get { return settings; }
-			set { settings = (value == null) ? new List<PluginSetting>() : new List<PluginSetting>(value); }
+			set { settings = new List<PluginSetting>(value); }
 		}
 	}
 }

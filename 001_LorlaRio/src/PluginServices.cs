@@ -10,15 +10,15 @@ using LorlaRio.Types;
 namespace LorlaRio
 {
 	/// <summary>
-	/// Plugin-Host: lädt die Plugins aus dem Ordner "plugins" neben dem Programm, verwaltet ihre
-	/// globalen Einstellungen und meldet ihnen den Start eines Spiels.
+	/// Plugin host: loads the plugins from the "plugins" folder beside the program, keeps their
+	/// global settings and tells them when a game is launched.
 	/// </summary>
 	public class PluginServices : IPluginHost
 	{
 		private AvailablePlugins availablePlugins = new AvailablePlugins();
 
 		/// <summary>
-		/// Der offene Profil-Editor, sonst null.
+		/// The open profile editor, otherwise null.
 		/// </summary>
 		public ProfileEditorForm RenretraLauncher = null;
 
@@ -66,7 +66,6 @@ namespace LorlaRio
 							continue;
 						}
 						AvailablePlugin plugin = new AvailablePlugin();
-						plugin.AssemblyPath = file;
 						plugin.Instance = (IPlugin)Activator.CreateInstance(type);
 						plugin.Instance.Host = this;
 						plugin.Instance.GlobalSettings = globalSettings.Find(delegate(PluginProfile p) { return p.Name == plugin.Instance.Name; }) ?? new PluginProfile();
@@ -134,16 +133,15 @@ namespace LorlaRio
 namespace LorlaRio.Types
 {
 	/// <summary>
-	/// Ein geladenes Plugin.
+	/// A loaded plugin.
 	/// </summary>
 	public class AvailablePlugin
 	{
 		public IPlugin Instance = null;
-		public string AssemblyPath = "";
 	}
 
 	/// <summary>
-	/// Die geladenen Plugins; Find sucht nach IPlugin.Name.
+	/// The loaded plugins; Find looks them up by IPlugin.Name.
 	/// </summary>
 	public class AvailablePlugins : List<AvailablePlugin>
 	{

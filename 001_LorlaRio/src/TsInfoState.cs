@@ -3,8 +3,8 @@ using System;
 namespace LorlaRio
 {
     /// <summary>
-    /// Ergebnis von TeamspeakServerQueryInfo.FullRefresh: jeder fehlgeschlagene Schritt setzt sein Bit,
-    /// Success kommt hinzu, wenn keine Exception auftrat. MapStructureToNodes liest ToString().
+    /// Result of TeamspeakServerQueryInfo.FullRefresh: each failed step sets its bit, and
+    /// Success is added when no exception occurred. MapStructureToNodes reads ToString().
     /// </summary>
     [Flags]
     public enum TsInfoState

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -6,7 +5,7 @@ using System.Windows.Forms;
 namespace LorlaRio
 {
 	/// <summary>
-	/// Info-Dialog: Programmname und Version.
+	/// About dialog: program name and version.
 	/// </summary>
 	public class dlgAbout : Form
 	{

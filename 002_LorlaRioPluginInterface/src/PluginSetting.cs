@@ -15,9 +15,5 @@ namespace LorlaRio.PluginInterface
         ///     Setting value.
         /// </summary>
         public string Value { get; set; }
-
-        public PluginSetting()
-        {
-        }
     }
 }
