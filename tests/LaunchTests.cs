@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using Xunit;
 
@@ -34,9 +36,15 @@ namespace LorlaRio.Tests
         {
             string dir = Path.Combine(Docs, "games", Guid.NewGuid().ToString("N"), folder);
             Directory.CreateDirectory(dir);
+            return Link(Path.Combine(dir, exe));
+        }
+
+        /// <summary>Links the stand-in under the given path.</summary>
+        private static string Link(string path)
+        {
             string standin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/standin"));
-            Process.Start("ln", "-s \"" + standin + "\" \"" + Path.Combine(dir, exe) + "\"").WaitForExit();
-            return Path.Combine(dir, exe);
+            Process.Start("ln", "-s \"" + standin + "\" \"" + path + "\"").WaitForExit();
+            return path;
         }
 
         private static string[] WaitForStart(string exe)
@@ -86,6 +94,54 @@ namespace LorlaRio.Tests
             Assert.Contains("class Identity", player);
             Assert.Contains("squad=\"http://127.0.0.1/squad.xml\";", player);
             Assert.Contains("\"M09\"", player);
+        }
+
+        [Fact]
+        public void OptionsListTheGameFolderSaveTheChosenExecutableForTheLaunchAndCancelReverts()
+        {
+            NewFolder(Path.Combine(Docs, "ArmA"));
+            File.WriteAllText(Path.Combine(Docs, "ArmA", "Template.ArmAProfile"), "class Identity\r\n{\r\n};\r\n");
+            string arma = InstallGame("ArmA", "ARMA.exe"), dir = Path.GetDirectoryName(arma);
+            foreach (string file in new[] { "other.exe", "start.bat", "arma_server.exe", "uninstall.exe" }) Link(Path.Combine(dir, file));
+            LorlaRioConfig.Arma.ArmedAssaultExecutable = arma;
+            string other = Path.Combine(dir, "other.exe");
+
+            foreach (bool save in new[] { true, false })
+            using (dlgOptions options = new dlgOptions())
+            {
+                options.Show();
+                ComboBox box = Private.Field<ComboBox>(options, "cmbArmaExecutable");
+                Assert.Equal(new[] { "ARMA.exe", "other.exe", "start.bat" }, box.Items.Cast<string>().Select(Path.GetFileName).OrderBy(f => f));
+                box.SelectedItem = Path.Combine(dir, save ? "other.exe" : "start.bat");
+                Private.Click(options, save ? "cmdSave_Click" : "cmdAbort_Click");
+                Assert.Equal(other, LorlaRioConfig.Arma.ArmedAssaultExecutable);
+            }
+
+            Launcher.Launch(NewProfile("Options Tester"));
+            Assert.Equal(new[] { "other.exe", dir }, WaitForStart(other).Take(2));
+        }
+
+        [Fact]
+        public void LaunchStartsTheExternalApplicationAndTheOverlayWithTheProfilesSettings()
+        {
+            string app = InstallGame("tools", "helper.exe"), tso = InstallGame("overlay", "tso.exe");
+            LorlaRioConfig.TeamspeakOverlayExecutable = tso;
+            Properties.Settings.Default.AdjustTsoNickname = true;
+            Profile p = NewProfile("Tools Tester");
+            p.ArmedAssault.Activated = false;
+            p.ExternalApplicationSettings.Activated = true;
+            p.ExternalApplicationSettings.ExternalApplicationExecutable = app;
+            p.ExternalApplicationSettings.Parameters = "-host=127.0.0.1 -quiet";
+            p.Teamspeakoverlaysettings.Activated = true;
+            p.Teamspeakoverlaysettings.EnableOnStart = true;
+            p.Teamspeakoverlaysettings.NoBetaWarning = true;
+            p.TeamspeakSettings.ServerData.NickName = "Voice Nick";
+
+            Launcher.Launch(p);
+
+            Assert.Equal("-host=127.0.0.1 -quiet", WaitForStart(app)[2]);
+            Assert.Equal(new[] { Path.GetDirectoryName(tso), "/AUTO /NOBETAWARNING" }, WaitForStart(tso).Skip(1));
+            Assert.Equal("Voice Nick", LorlaRioConfig.TeamspeakOverlayNickname);
         }
 
         [Theory]
