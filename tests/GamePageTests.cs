@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -122,16 +121,8 @@ namespace LorlaRio.Tests
             Directory.CreateDirectory(www);
             File.WriteAllText(Path.Combine(www, "alpha.xml"), "<squad nick=\"A\">\n<member id=\"1\" nick=\"Sgt Smith\">\n</member>\n</squad>\n");
             File.WriteAllText(Path.Combine(www, "bravo.xml"), "<squad nick=\"B\">\n<member id=\"2\" nick=\"Cpl Miller\">\n</member>\n</squad>\n");
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            server = Process.Start(new ProcessStartInfo("python3", "-m http.server --bind 127.0.0.1 " + port + " --directory " + www) { UseShellExecute = false, RedirectStandardError = true });
-            for (int i = 0; i < 50; i++)
-            {
-                try { new TcpClient("127.0.0.1", port).Close(); break; }
-                catch (SocketException) { Thread.Sleep(100); }
-            }
+            int port = StandIns.FreePort(SocketType.Stream, ProtocolType.Tcp);
+            server = StandIns.Python("-m http.server --bind 127.0.0.1 " + port + " --directory " + www);
             return "http://127.0.0.1:" + port + "/";
         }
 
@@ -196,7 +187,7 @@ namespace LorlaRio.Tests
             Assert.Contains(new FileInfo(Path.Combine(faces, "new.jpg")).Length + " byte", Field<ToolTip>(page, "face_tooltip").GetToolTip(picture));
             string bin = Path.Combine(scratch, "bin"), path = Environment.GetEnvironmentVariable("PATH");
             Directory.CreateDirectory(bin);
-            Process.Start("ln", "-s \"" + Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/standin")) + "\" " + bin + "/rundll32.exe").WaitForExit();
+            StandIns.Link(bin + "/rundll32.exe");
             Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
             Field<ToolStripMenuItem>(page, "editToolStripMenuItem").PerformClick();
             Environment.SetEnvironmentVariable("PATH", path);

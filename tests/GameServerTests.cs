@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Resources;
@@ -25,21 +24,12 @@ namespace LorlaRio.Tests
         {
             Directory.CreateDirectory(Dir);
             WriteGameData(false);
-            string stub = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(stub, "stubs", "gameserver.py"))) stub = Path.GetDirectoryName(stub.TrimEnd('/'));
-            GamePort = GameServerTests.FreePort(SocketType.Dgram, ProtocolType.Udp);
-            HttpPort = GameServerTests.FreePort(SocketType.Stream, ProtocolType.Tcp);
-            game = Start(Path.Combine(stub, "stubs", "gameserver.py") + " " + GamePort + " " + Path.Combine(Dir, "gameserver.json"));
-            http = Start("-m http.server --bind 127.0.0.1 " + HttpPort + " --directory " + Dir);
-            TsPort = GameServerTests.FreePort(SocketType.Stream, ProtocolType.Tcp);
-            ts = Start(Path.Combine(stub, "stubs", "tsserver.py") + " " + TsPort + " --idle 300");
-        }
-
-        private static Process Start(string args)
-        {
-            var p = Process.Start(new ProcessStartInfo("python3", "-u " + args) { UseShellExecute = false, RedirectStandardOutput = true });
-            p.StandardOutput.ReadLine(); // both print one line once they listen
-            return p;
+            GamePort = StandIns.FreePort(SocketType.Dgram, ProtocolType.Udp);
+            HttpPort = StandIns.FreePort(SocketType.Stream, ProtocolType.Tcp);
+            game = StandIns.Python(Path.Combine(StandIns.Stubs, "gameserver.py") + " " + GamePort + " " + Path.Combine(Dir, "gameserver.json"));
+            http = StandIns.Python("-m http.server --bind 127.0.0.1 " + HttpPort + " --directory " + Dir);
+            TsPort = StandIns.FreePort(SocketType.Stream, ProtocolType.Tcp);
+            ts = StandIns.Python(Path.Combine(StandIns.Stubs, "tsserver.py") + " " + TsPort + " --idle 300");
         }
 
         public void WriteGameData(bool password)
@@ -62,15 +52,6 @@ namespace LorlaRio.Tests
         private static readonly ResourceManager rm = new ResourceManager("LorlaRio.Messages", typeof(LorlaRioConfig).Assembly);
 
         public GameServerTests(GameServerStandIns stubs) { this.stubs = stubs; }
-
-        internal static int FreePort(SocketType type, ProtocolType protocol)
-        {
-            using (var s = new Socket(AddressFamily.InterNetwork, type, protocol))
-            {
-                s.Bind(new IPEndPoint(IPAddress.Loopback, 0));
-                return ((IPEndPoint)s.LocalEndPoint).Port;
-            }
-        }
 
         private sealed class Undo : IDisposable { public Action Action = () => { }; public void Dispose() { Action(); } }
 
@@ -113,7 +94,7 @@ namespace LorlaRio.Tests
         public void ServerPageAddsQueriesRemovesAndKeepsTheList()
         {
             stubs.WriteGameData(false);
-            int silentPort = FreePort(SocketType.Dgram, ProtocolType.Udp);
+            int silentPort = StandIns.FreePort(SocketType.Dgram, ProtocolType.Udp);
             string a = "Page A " + silentPort, b = "Page B " + silentPort; // the test home's data folder is shared
             using (Settings("ServerQueryRefreshSeconds", 0))
             using (var form = new Form())
@@ -203,7 +184,7 @@ namespace LorlaRio.Tests
             profile.Teamspeakoverlaysettings.Activated = false;
             profile.GameserverSettings.Server = new GameServerData();
             profile.GameserverSettings.Server.IPAddress = "127.0.0.1";
-            profile.GameserverSettings.Server.Port = answers ? stubs.GamePort : FreePort(SocketType.Dgram, ProtocolType.Udp);
+            profile.GameserverSettings.Server.Port = answers ? stubs.GamePort : StandIns.FreePort(SocketType.Dgram, ProtocolType.Udp);
             profile.GameserverSettings.Server.Password = profilePassword;
             LorlaRioConfig.SaveProfile(profile);
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -36,15 +35,7 @@ namespace LorlaRio.Tests
         {
             string dir = Path.Combine(Docs, "games", Guid.NewGuid().ToString("N"), folder);
             Directory.CreateDirectory(dir);
-            return Link(Path.Combine(dir, exe));
-        }
-
-        /// <summary>Links the stand-in under the given path.</summary>
-        private static string Link(string path)
-        {
-            string standin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/standin"));
-            Process.Start("ln", "-s \"" + standin + "\" \"" + path + "\"").WaitForExit();
-            return path;
+            return StandIns.Link(Path.Combine(dir, exe));
         }
 
         private static string[] WaitForStart(string exe)
@@ -102,7 +93,7 @@ namespace LorlaRio.Tests
             NewFolder(Path.Combine(Docs, "ArmA"));
             File.WriteAllText(Path.Combine(Docs, "ArmA", "Template.ArmAProfile"), "class Identity\r\n{\r\n};\r\n");
             string arma = InstallGame("ArmA", "ARMA.exe"), dir = Path.GetDirectoryName(arma);
-            foreach (string file in new[] { "other.exe", "start.bat", "arma_server.exe", "uninstall.exe" }) Link(Path.Combine(dir, file));
+            foreach (string file in new[] { "other.exe", "start.bat", "arma_server.exe", "uninstall.exe" }) StandIns.Link(Path.Combine(dir, file));
             LorlaRioConfig.Arma.ArmedAssaultExecutable = arma;
             string other = Path.Combine(dir, "other.exe");
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
@@ -16,33 +15,17 @@ namespace LorlaRio.Tests
     public class TeamspeakTests : IDisposable
     {
         private readonly Process stub;
-        private readonly int port = FreePort();
+        private readonly int port = StandIns.FreePort(SocketType.Stream, ProtocolType.Tcp);
 
         public TeamspeakTests()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "stubs", "tsserver.py"))) dir = Path.GetDirectoryName(dir);
-            stub = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs", "tsserver.py") + "\" " + port + " --idle 120") { UseShellExecute = false });
-            for (int i = 0; i < 100; i++)
-            {
-                try { new TcpClient("127.0.0.1", port).Close(); return; }
-                catch (SocketException) { Thread.Sleep(50); }
-            }
+            stub = StandIns.Python(Path.Combine(StandIns.Stubs, "tsserver.py") + " " + port + " --idle 120");
         }
 
         public void Dispose()
         {
             stub.Kill();
             stub.WaitForExit();
-        }
-
-        private static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int p = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return p;
         }
 
         // "text(child child)" of a node and everything under it
@@ -69,7 +52,7 @@ namespace LorlaRio.Tests
             TeamspeakServerQueryInfo ts = new TeamspeakServerQueryInfo();
             // twice, as the automatic refresh does with the same object
             for (int i = 0; i < 2; i++)
-                Assert.Equal(expected, ts.FullRefresh("127.0.0.1", reachable ? port : FreePort(), tsPort, "admin", pass, true, true));
+                Assert.Equal(expected, ts.FullRefresh("127.0.0.1", reachable ? port : StandIns.FreePort(SocketType.Stream, ProtocolType.Tcp), tsPort, "admin", pass, true, true));
 
             Assert.Contains(shown, Tree(ts.MapStructureToNodes()));
         }

@@ -1,9 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
 using System.Resources;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,12 +19,7 @@ namespace LorlaRio.Tests
         public UpdateTests()
         {
             Directory.CreateDirectory(www);
-            server = Process.Start(new ProcessStartInfo("python3", "-m http.server --bind 127.0.0.1 18080 --directory " + www) { UseShellExecute = false, RedirectStandardError = true });
-            for (int i = 0; i < 50; i++)
-            {
-                try { new TcpClient("127.0.0.1", 18080).Close(); break; }
-                catch (SocketException) { Thread.Sleep(100); }
-            }
+            server = StandIns.Python("-m http.server --bind 127.0.0.1 18080 --directory " + www);
         }
 
         public void Dispose()
