@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -191,8 +190,7 @@ namespace LorlaRio.Tests
             Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
             Field<ToolStripMenuItem>(page, "editToolStripMenuItem").PerformClick();
             Environment.SetEnvironmentVariable("PATH", path);
-            for (int i = 0; i < 50 && !File.Exists(bin + "/rundll32.exe.log"); i++) Thread.Sleep(100);
-            Assert.EndsWith("OpenAs_RunDLL " + Path.Combine(faces, "new.jpg") + "\n", File.ReadAllText(bin + "/rundll32.exe.log"));
+            Assert.EndsWith("OpenAs_RunDLL " + Path.Combine(faces, "new.jpg"), StandIns.WaitForStart(bin + "/rundll32.exe")[2]);
             Assert.Single(Dialogs.Answer(DialogResult.Yes, delegate { Field<ToolStripMenuItem>(page, "deleteToolStripMenuItem").PerformClick(); }));
             Assert.False(File.Exists(Path.Combine(faces, "new.jpg")));
             Assert.Equal(new[] { "face.jpg", "" }, face.Items.Cast<string>());

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Xunit;
@@ -38,12 +37,6 @@ namespace LorlaRio.Tests
             return StandIns.Link(Path.Combine(dir, exe));
         }
 
-        private static string[] WaitForStart(string exe)
-        {
-            for (int i = 0; i < 50 && !File.Exists(exe + ".log"); i++) Thread.Sleep(100);
-            return File.ReadAllText(exe + ".log").TrimEnd('\n').Split('\t');
-        }
-
         private static Profile NewProfile(string player)
         {
             Profile p = new Profile();
@@ -77,7 +70,7 @@ namespace LorlaRio.Tests
             Launcher.Launch(p);
             Properties.Settings.Default.allSPMissions = false;
 
-            string[] start = WaitForStart(exe);
+            string[] start = StandIns.WaitForStart(exe);
             Assert.Equal(Path.GetDirectoryName(exe), start[1]);
             Assert.Equal("-nosplash -window -x=1024 -y=768 -name=Launch Tester -connect=127.0.0.1 -port=2302 -mod=@a;@b", start[2]);
             string player = File.ReadAllText(Path.Combine(Docs, "ArmA Other Profiles", "Launch Tester", "Launch Tester.ArmAProfile"));
@@ -109,7 +102,7 @@ namespace LorlaRio.Tests
             }
 
             Launcher.Launch(NewProfile("Options Tester"));
-            Assert.Equal(new[] { "other.exe", dir }, WaitForStart(other).Take(2));
+            Assert.Equal(new[] { "other.exe", dir }, StandIns.WaitForStart(other).Take(2));
         }
 
         [Fact]
@@ -130,8 +123,8 @@ namespace LorlaRio.Tests
 
             Launcher.Launch(p);
 
-            Assert.Equal("-host=127.0.0.1 -quiet", WaitForStart(app)[2]);
-            Assert.Equal(new[] { Path.GetDirectoryName(tso), "/AUTO /NOBETAWARNING" }, WaitForStart(tso).Skip(1));
+            Assert.Equal("-host=127.0.0.1 -quiet", StandIns.WaitForStart(app)[2]);
+            Assert.Equal(new[] { Path.GetDirectoryName(tso), "/AUTO /NOBETAWARNING" }, StandIns.WaitForStart(tso).Skip(1));
             Assert.Equal("Voice Nick", LorlaRioConfig.TeamspeakOverlayNickname);
         }
 
@@ -165,7 +158,7 @@ namespace LorlaRio.Tests
 
             Launcher.Launch(p);
 
-            Assert.EndsWith(mods, WaitForStart(exe)[2]);
+            Assert.EndsWith(mods, StandIns.WaitForStart(exe)[2]);
             Assert.True(File.Exists(Path.Combine(Docs, "ArmA 2 Other Profiles", p.ArmedAssault2.PlayerName, "Sound", "beep.wav")));
         }
     }

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 
 namespace LorlaRio.Tests
 {
@@ -35,6 +36,13 @@ namespace LorlaRio.Tests
         {
             Process.Start("ln", "-s \"" + Path.Combine(Stubs, "standin") + "\" \"" + path + "\"").WaitForExit();
             return path;
+        }
+
+        /// <summary>Waits up to 5 s for the linked stand-in's first start: its name, working directory and arguments.</summary>
+        public static string[] WaitForStart(string path)
+        {
+            for (int i = 0; i < 50 && !File.Exists(path + ".log"); i++) Thread.Sleep(100);
+            return File.ReadAllText(path + ".log").TrimEnd('\n').Split('\t');
         }
     }
 }
