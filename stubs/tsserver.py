@@ -1,10 +1,10 @@
 #!/usr/bin/env python3
 # Stand-in for a TeamSpeak 2 voice server's TCP query port (the host these machines lack).
 # It speaks the line protocol TeamspeakServerQueryInfo uses: the "[TS]" banner, then
-# sl, sel, login, slogin, gi, si, cl, pl, msg, msgu, kick and quit; every answer ends
+# sl, sel, login, slogin, gi, si, cl, pl, msg, msgu, kick, banplayer and quit; every answer ends
 # with OK or an ERROR line, blank lines are ignored. The voice servers (by port), their
 # info, channels with sub-channels, players and accounts come from a JSON data file
-# (default: tsserver.json beside this file). kick removes the player (in memory only);
+# (default: tsserver.json beside this file). kick and banplayer remove the player (in memory only);
 # messages are printed on stdout.
 # Usage: python3 stubs/tsserver.py [PORT] [--data FILE] [--idle SECONDS]
 # Listens on 127.0.0.1:PORT (default 51234); stops when killed or after SECONDS
@@ -177,8 +177,16 @@ def cmd_kick(sess, arg):
     return []
 
 
+def cmd_banplayer(sess, arg):
+    _, c, p = find_player(sess, arg.strip())
+    c["players"].remove(p)
+    print("banned %s on %s" % (p["nick"], sess["sel"]), flush=True)
+    return []
+
+
 COMMANDS = {"sl": cmd_sl, "sel": cmd_sel, "login": cmd_login, "slogin": cmd_slogin, "gi": cmd_gi,
-            "si": cmd_si, "cl": cmd_cl, "pl": cmd_pl, "msg": cmd_msg, "msgu": cmd_msgu, "kick": cmd_kick}
+            "si": cmd_si, "cl": cmd_cl, "pl": cmd_pl, "msg": cmd_msg, "msgu": cmd_msgu, "kick": cmd_kick,
+            "banplayer": cmd_banplayer}
 
 
 class Handler(socketserver.BaseRequestHandler):

@@ -136,6 +136,8 @@ namespace LorlaRio.Tests
             File.WriteAllText(Path.Combine(Docs, game + " Other Profiles", "Cpl%20Miller", "Cpl%20Miller" + ext), "squad=\"" + url + "bravo.xml\";\n");
             Registry.CurrentUser.CreateSubKey("Software\\Bohemia Interactive Studio\\" + game).SetValue("Player Name", "Sgt Smith");
             Reset(game, "PlayerProfiles", "Squads", "LastPlayerName");
+            // an unreadable squads file must not stay open for the save of the squads found
+            File.WriteAllText(LorlaRioConfig.Squadsfile, "<ArrayOfString>");
 
             Control page = Page("ArmedAssaultGameControl", "ArmedAssault2GameControl", game);
             ComboBox player = Field<ComboBox>(page, "equip_plname"), squad = Field<ComboBox>(page, "equip_xml");
@@ -227,7 +229,9 @@ namespace LorlaRio.Tests
         [InlineData("ArmA 2")]
         public void SoundProfilesAreSavedLoadedAndDeleted(string game)
         {
-            File.Delete(LorlaRioConfig.SoundConfigFile);
+            // an unreadable list is neither left open nor lost by the save below
+            File.WriteAllText(LorlaRioConfig.SoundConfigFile, "<ArrayOfSoundProfile>");
+            File.Delete(LorlaRioConfig.SoundConfigFile + ".bak");
             string sounds = Path.Combine(scratch, "sounds");
             Directory.CreateDirectory(sounds);
             foreach (string file in new[] { "a.wav", "b.ogg", "c.txt" }) File.WriteAllText(Path.Combine(sounds, file), "sound");
@@ -243,6 +247,7 @@ namespace LorlaRio.Tests
             Field<Button>(page, "add_to_target").PerformClick();
             selection.Text = "Mine";
             Field<Button>(page, "save_file_setting").PerformClick();
+            Assert.Equal("<ArrayOfSoundProfile>", File.ReadAllText(LorlaRioConfig.SoundConfigFile + ".bak"));
             File.Delete(Path.Combine(sounds, "b.ogg"));
 
             Control reloaded = Page("ArmedAssaultSoundControl", "ArmedAssault2SoundControl", game);

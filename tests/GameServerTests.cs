@@ -91,6 +91,25 @@ namespace LorlaRio.Tests
         }
 
         [Fact]
+        public void InfoDialogRefreshShowsAFailedQuery()
+        {
+            stubs.WriteGameData(false);
+            using (var dlg = new dlgArmaInfo(new ArmedAssaultServerQueryInfo("127.0.0.1", stubs.GamePort)))
+            {
+                File.WriteAllText(Path.Combine(stubs.Dir, "gameserver.json"), "{\"maxplayers\": \"many\"}");
+                try
+                {
+                    Assert.Single(Dialogs.Answer(DialogResult.OK, () => Click(dlg, "btn_refresh_Click")));
+                }
+                finally
+                {
+                    stubs.WriteGameData(false);
+                }
+                Assert.Equal(Cursors.Default, dlg.Cursor);
+            }
+        }
+
+        [Fact]
         public void ServerPageAddsQueriesRemovesAndKeepsTheList()
         {
             stubs.WriteGameData(false);
@@ -115,6 +134,8 @@ namespace LorlaRio.Tests
 
                 add(a, stubs.GamePort, "");
                 Assert.True(PumpUntil(() => root() == "Test Host"), root());
+                Field<TextBox>(page, "txtPort").Text = "99999999999";
+                Assert.StartsWith(rm.GetString("error") + ": ", Assert.Single(Dialogs.Answer(DialogResult.OK, () => Click(page, "server_add_Click"))));
                 add(b, silentPort, "pw");
                 Assert.True(PumpUntil(() => root() == rm.GetString("query_failed")), root());
                 Assert.Equal(new[] { rm.GetString("replace_server_question") }, Dialogs.Answer(DialogResult.Yes, () => add(b, silentPort + 1, "pw2")));

@@ -62,9 +62,9 @@ namespace LorlaRio.Tests
             p.ArmedAssault.ResolutionX = "1024";
             p.ArmedAssault.ResolutionY = "768";
             p.ArmedAssault.Squad = "http://127.0.0.1/squad.xml";
-            p.GameserverSettings.Server = new GameServerData();
-            p.GameserverSettings.Server.IPAddress = "127.0.0.1";
-            p.GameserverSettings.Server.Port = 2302;
+            // as a plug-in sets it, before any server is assigned
+            p.GameserverSettings.Host = "127.0.0.1";
+            p.GameserverSettings.Port = 2302;
             p.ModSettings.Mods = new List<string>(new string[] { "@a", "@b" });
 
             Launcher.Launch(p);

@@ -40,7 +40,10 @@ namespace LorlaRio.Tests
             TeamspeakServerQueryInfo ts = new TeamspeakServerQueryInfo();
             ts.FullRefresh("127.0.0.1", port, 8767);
 
-            Assert.Equal("Loopback Squad (4) user(Lobby(Alpha Bravo Briefing(Charlie)) Squad(Delta))", Tree(ts.MapStructureToNodes()));
+            TreeNode root = ts.MapStructureToNodes();
+            Assert.Equal("Loopback Squad (4) user(Lobby(Alpha Bravo Briefing(Charlie)) Squad(Delta))", Tree(root));
+            // a server info value with '=' in it is kept whole
+            Assert.Contains("http://127.0.0.1/rules?lang=en", root.ToolTipText);
         }
 
         [Theory]
@@ -75,14 +78,22 @@ namespace LorlaRio.Tests
                 Application.DoEvents();
                 Thread.Sleep(50);
             }
+            // right-click with no node selected
+            tree.SelectedNode = null;
+            Call(page, "contextMenuSuperAdmin_Opening", null, new CancelEventArgs());
+            Assert.False(Field<ToolStripMenuItem>(page, "toolStrip_kick").Enabled);
             tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes["Bravo"];
             Call(page, "contextMenuSuperAdmin_Opening", null, new CancelEventArgs());
             Assert.True(Field<ToolStripMenuItem>(page, "toolStrip_kick").Enabled);
             Call(page, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+            tree.SelectedNode = tree.Nodes[0].Nodes[1].Nodes["Delta"];
+            Call(page, "banToolStripMenuItem_Click", null, EventArgs.Empty);
 
             TeamspeakServerQueryInfo ts = new TeamspeakServerQueryInfo();
             ts.FullRefresh("127.0.0.1", port, 8767);
-            Assert.Equal(new[] { "Alpha", "Charlie", "Delta" }, ts.Playerlist.Select(p => p.Nick_name));
+            Assert.Equal(new[] { "Alpha", "Charlie" }, ts.Playerlist.Select(p => p.Nick_name));
+            Assert.Equal("kicked Bravo on 8767", stub.StandardOutput.ReadLine());
+            Assert.Equal("banned Delta on 8767", stub.StandardOutput.ReadLine());
         }
 
         [Fact]
@@ -90,7 +101,9 @@ namespace LorlaRio.Tests
         {
             // the data folder is in the scratch HOME of test.runsettings
             Directory.CreateDirectory(Path.GetDirectoryName(LorlaRioConfig.TsConfigFile));
-            File.Delete(LorlaRioConfig.TsConfigFile);
+            // an unreadable file is neither left open nor lost by the save below
+            File.WriteAllText(LorlaRioConfig.TsConfigFile, "<ArrayOfTsServerData>");
+            File.Delete(LorlaRioConfig.TsConfigFile + ".bak");
             TeamspeakControl page = new TeamspeakControl();
             // no address, so picking the profile starts no query
             Field<TextBox>(page, "radio_name").Text = "Squad voice";
@@ -98,6 +111,7 @@ namespace LorlaRio.Tests
             Field<TextBox>(page, "radio_pass_tbox").Text = "s3cret pass";
             Call(page, "SaveServerSetting_Click", null, EventArgs.Empty);
             Assert.DoesNotContain("s3cret", File.ReadAllText(LorlaRioConfig.TsConfigFile));
+            Assert.Equal("<ArrayOfTsServerData>", File.ReadAllText(LorlaRioConfig.TsConfigFile + ".bak"));
 
             TeamspeakControl restarted = new TeamspeakControl();
             using (Form window = new Form())
@@ -110,6 +124,9 @@ namespace LorlaRio.Tests
 
                 Call(restarted, "DeleteServerSetting_Click", null, EventArgs.Empty);
             }
+            Assert.Empty(new TeamspeakControl().serverlist);
+            // a null entry is dropped like an unnamed one
+            File.WriteAllText(LorlaRioConfig.TsConfigFile, "<ArrayOfTsServerData xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><TsServerData xsi:nil=\"true\" /></ArrayOfTsServerData>");
             Assert.Empty(new TeamspeakControl().serverlist);
         }
     }

@@ -670,8 +670,8 @@ namespace LorlaRio
 
 		private void param_ofp_cfg_browse_Click(object sender, System.EventArgs e)
 		{
-			this.openCFG_File.ShowDialog();
-			this.param_ofp_cfg_name.Text = this.openCFG_File.FileName;
+			if (this.openCFG_File.ShowDialog() == DialogResult.OK)
+				this.param_ofp_cfg_name.Text = this.openCFG_File.FileName;
 		}
 
         #endregion Arma Parameters
@@ -693,9 +693,8 @@ namespace LorlaRio
             XmlSerializer serializer = new XmlSerializer(typeof(List<string>));
             try
             {
-                FileStream fs = new FileStream(LorlaRioConfig.Squadsfile, FileMode.Open, FileAccess.Read);
-                this.squadxmls = (List<string>)serializer.Deserialize(fs);
-                fs.Close();
+                using (FileStream fs = new FileStream(LorlaRioConfig.Squadsfile, FileMode.Open, FileAccess.Read))
+                    this.squadxmls = (List<string>)serializer.Deserialize(fs);
             }
             catch (Exception exp)
             {
@@ -823,9 +822,8 @@ namespace LorlaRio
 
         /// <summary>
         /// Returns an empty string on any failure, so the caller sees a squad with no members
-        /// instead of an exception. The body is decoded as ASCII one 8192-byte chunk at a time.
-        /// That is safe only because ASCII is one byte per character, and bytes above 127 do not
-        /// come through unchanged.
+        /// instead of an exception. The body is decoded as UTF-8 one 8192-byte chunk at a time;
+        /// the decoder keeps a character split between two chunks until the next one.
         /// </summary>
         private static string GetSquadXML(string squad_url)
         {
@@ -838,7 +836,8 @@ namespace LorlaRio
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
                 Stream resStream = response.GetResponseStream();
-                string tempString = null;
+                Decoder utf8 = Encoding.UTF8.GetDecoder();
+                char[] tempString = null;
                 int count = 0;
 
                 do
@@ -847,8 +846,8 @@ namespace LorlaRio
 
                     if (count != 0)
                     {
-                        tempString = Encoding.ASCII.GetString(buf, 0, count);
-                        sb.Append(tempString);
+                        tempString = new char[utf8.GetCharCount(buf, 0, count)];
+                        sb.Append(tempString, 0, utf8.GetChars(buf, 0, count, tempString, 0));
                     }
                 }
                 while (count > 0);
@@ -892,9 +891,10 @@ namespace LorlaRio
 				String tmp = "";
 				try
 				{
-					FileStream fs = new FileStream(LorlaRioConfig.Arma2FacePath + "\\" + this.equip_face.Text, FileMode.Open);
-					this.equip_face_pic.Image = Image.FromStream(fs);
-					fs.Close();
+					// The shown copy needs neither the file nor its stream, which are closed here.
+					using (FileStream fs = new FileStream(LorlaRioConfig.Arma2FacePath + "\\" + this.equip_face.Text, FileMode.Open))
+					using (Image face = Image.FromStream(fs))
+						this.equip_face_pic.Image = new Bitmap(face);
 					// Tag keeps the full path of the shown face. Delete and edit act on this path,
 					// not on the combo text.
 					this.equip_face_pic.Tag = LorlaRioConfig.Arma2FacePath + Path.DirectorySeparatorChar + this.equip_face.Text;

@@ -40,35 +40,35 @@ namespace LorlaRio
         }
 
         /// <summary>
-        /// These forward to Server and are XmlIgnore so the values are not written twice; Server
-        /// must be set before they are used.
+        /// These forward to Server and are XmlIgnore so the values are not written twice; a setter
+        /// creates Server when it is not set yet, the getters need it set.
         /// </summary>
         [XmlIgnore]
         public string Name
         {
             get { return Server.Name; }
-            set { Server.Name = value; }
+            set { if (Server == null) Server = new GameServerData(); Server.Name = value; }
         }
 
         [XmlIgnore]
         public string Host
         {
             get { return Server.IPAddress; }
-            set { Server.IPAddress = value; }
+            set { if (Server == null) Server = new GameServerData(); Server.IPAddress = value; }
         }
 
         [XmlIgnore]
         public int Port
         {
             get { return Server.Port; }
-            set { Server.Port = value; }
+            set { if (Server == null) Server = new GameServerData(); Server.Port = value; }
         }
 
         [XmlIgnore]
         public string Password
         {
             get { return Server.Password; }
-            set { Server.Password = value; }
+            set { if (Server == null) Server = new GameServerData(); Server.Password = value; }
         }
 
         #endregion

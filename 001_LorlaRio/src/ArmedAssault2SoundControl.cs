@@ -211,24 +211,29 @@ namespace LorlaRio
             object oldSelectedItem = cmbSelection.SelectedItem;
             XmlSerializer xmlseri = new XmlSerializer(typeof(List<SoundProfile>));
 
-            FileStream fs;
-
             // if xml file exist, read them
             try
             {
-                fs = new FileStream(LorlaRioConfig.SoundConfigFile, FileMode.Open, FileAccess.Read);
-                soundprofiles = (List<SoundProfile>)xmlseri.Deserialize(fs);
-                fs.Close();
+                using (FileStream fs = new FileStream(LorlaRioConfig.SoundConfigFile, FileMode.Open, FileAccess.Read))
+                    soundprofiles = (List<SoundProfile>)xmlseri.Deserialize(fs);
 
-                // An empty profile list returns before the combo box is refreshed, which also
-                // keeps SelectedIndex = 0 below from running against an empty combo box.
+                // An empty profile list empties the combo box and returns, which keeps
+                // SelectedIndex = 0 below from running against an empty combo box.
                 if (soundprofiles.Count == 0)
+                {
+                    RefreshcmbSelection();
                     return;
+                }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // A missing or unreadable SoundList file is treated as having no profiles.
+                // A missing or unreadable SoundList file is treated as having no profiles; an
+                // unreadable one is kept as .bak, so the next save does not lose its profiles.
+                if (File.Exists(LorlaRioConfig.SoundConfigFile))
+                    File.Copy(LorlaRioConfig.SoundConfigFile, LorlaRioConfig.SoundConfigFile + ".bak", true);
+                Trace.WriteLineIf(LorlaRioConfig.LogSwitch.TraceWarning, "SoundControl: " + ex.Message);
                 soundprofiles = new List<SoundProfile>();
+                RefreshcmbSelection();
                 return;
             }
 
@@ -315,9 +320,13 @@ namespace LorlaRio
         // refresh the cmbSelection with stored profiles
         private void RefreshcmbSelection()
         {
+            // the selection survives the refill
+            object oldSelectedItem = cmbSelection.SelectedItem;
             cmbSelection.Items.Clear();
             foreach (SoundProfile sp in soundprofiles)            
                 cmbSelection.Items.Add(sp.name);            
+            if (oldSelectedItem != null && cmbSelection.Items.Contains(oldSelectedItem))
+                cmbSelection.SelectedItem = oldSelectedItem;
         }
 
         private void removeSoundProfile_Click(object sender, EventArgs e)

@@ -221,8 +221,8 @@ namespace LorlaRio
 
         private void param_ofp_cfg_browse_Click(object sender, EventArgs e)
         {
-            openCFG_File.ShowDialog();
-            param_ofp_cfg_name.Text = openCFG_File.FileName;
+            if (openCFG_File.ShowDialog() == DialogResult.OK)
+                param_ofp_cfg_name.Text = openCFG_File.FileName;
         }
 
         #endregion
@@ -236,11 +236,11 @@ namespace LorlaRio
             try
             {
                 // To read the file, create a FileStream.
-                FileStream fileStream = new FileStream(LorlaRioConfig.Squadsfile, FileMode.Open, FileAccess.Read);
-
-                // Call the Deserialize method and cast to the object type.
-                squadxmls = (List<string>)deserializer.Deserialize(fileStream);
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(LorlaRioConfig.Squadsfile, FileMode.Open, FileAccess.Read))
+                {
+                    // Call the Deserialize method and cast to the object type.
+                    squadxmls = (List<string>)deserializer.Deserialize(fileStream);
+                }
             }
             catch (Exception e)
             {
@@ -349,7 +349,8 @@ namespace LorlaRio
                 HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
                 Stream strm = resp.GetResponseStream();
 
-                string strBuff = null;
+                Decoder utf8 = Encoding.UTF8.GetDecoder();
+                char[] strBuff = null;
                 int Count = 0;
 
                 do
@@ -358,8 +359,8 @@ namespace LorlaRio
 
                     if (Count != 0)
                     {
-                        strBuff = Encoding.ASCII.GetString(ReadBuf, 0, Count);
-                        txt.Append(strBuff);
+                        strBuff = new char[utf8.GetCharCount(ReadBuf, 0, Count)];
+                        txt.Append(strBuff, 0, utf8.GetChars(ReadBuf, 0, Count, strBuff, 0));
                     }
                 }
                 while (Count > 0); // Ende des Streams ist erreicht
@@ -401,9 +402,10 @@ namespace LorlaRio
                 string msg = "";
                 try
                 {
-                    FileStream fs = new FileStream(LorlaRioConfig.FacePath + "\\" + equip_face.Text, FileMode.Open);
-                    equip_face_pic.Image = Image.FromStream(fs);
-                    fs.Close();
+                    // The shown copy needs neither the file nor its stream, which are closed here.
+                    using (FileStream fs = new FileStream(LorlaRioConfig.FacePath + "\\" + equip_face.Text, FileMode.Open))
+                    using (Image face = Image.FromStream(fs))
+                        equip_face_pic.Image = new Bitmap(face);
 
                     equip_face_pic.Tag = (LorlaRioConfig.FacePath + Path.DirectorySeparatorChar + equip_face.Text);
                     

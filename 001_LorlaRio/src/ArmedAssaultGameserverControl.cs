@@ -13,7 +13,6 @@ using System.Net;
 namespace LorlaRio {
 public class ArmedAssaultGameserverControl : System.Windows.Forms.UserControl
 {
-		private ArmedAssaultServerQueryInfo mQueryData = null;
 
 		private delegate void MethodTreeViewTreeNode(TreeNode tn);
 		private delegate void voidMethod();
@@ -379,17 +378,20 @@ public class ArmedAssaultGameserverControl : System.Windows.Forms.UserControl
             backgroundWorkerQuery.ProgressChanged += backgroundWorkerQuery_ProgressChanged;
             backgroundWorkerQuery.RunWorkerCompleted += backgroundWorkerQuery_RunWorkerCompleted;
 
-            backgroundWorkerQuery.RunWorkerAsync();
+            backgroundWorkerQuery.RunWorkerAsync(new string[] { txtIP.Text, txtPort.Text });
         }
 
         private void backgroundWorkerQuery_DoWork(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker worker = sender as BackgroundWorker;
+            // Each worker keeps its own result, and the address it was started with.
+            ArmedAssaultServerQueryInfo mQueryData = null;
+            string[] server = (string[])e.Argument;
             while (true)
             {
                 // With an empty IP or port no query is made. mQueryData then still holds the
                 // previous result, or null, and that is what gets drawn.
-                if (txtIP.Text != "" && txtPort.Text != "")
+                if (server[0] != "" && server[1] != "")
                 {
                     try
                     {
@@ -403,7 +405,7 @@ public class ArmedAssaultGameserverControl : System.Windows.Forms.UserControl
                         // The constructor performs the network query and blocks until it returns.
                         // Any exception, including a port that is not a number, ends up in the
                         // catch and shows as a failed query.
-                        mQueryData = new ArmedAssaultServerQueryInfo(txtIP.Text, Convert.ToInt32(txtPort.Text));
+                        mQueryData = new ArmedAssaultServerQueryInfo(server[0], Convert.ToInt32(server[1]));
                         bgWorkerWhileQuery.CancelAsync();
                     }
                     catch (Exception ex)
@@ -567,7 +569,15 @@ public class ArmedAssaultGameserverControl : System.Windows.Forms.UserControl
                 GameServerData newserver = new GameServerData();
                 newserver.Name = txtName.Text;                
                 newserver.IPAddress = txtIP.Text;
-                newserver.Port = Convert.ToInt32(txtPort.Text);              
+                try
+                {
+                    newserver.Port = Convert.ToInt32(txtPort.Text);              
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(rm.GetString("error") + ": " + ex.Message);
+                    return;
+                }
                 newserver.Password = txtPassword.Text;
                 ListViewItem li = CreateListViewItem(newserver);
 

@@ -10,15 +10,15 @@ namespace LorlaRio
     private bool activated = true;
 
     /// <summary>
-    /// Not created here, so it stays null until assigned or loaded. The properties below use it
-    /// directly, and only this field is serialized.
+    /// Not created here, so it stays null until assigned, loaded or one of the properties below
+    /// is set; their getters use it directly, and only this field is serialized.
     /// </summary>
     public GameServerData Server;
 
     [XmlIgnore]
-    public string Name { get { return Server.Name; } set { Server.Name = value; } }
+    public string Name { get { return Server.Name; } set { if (Server == null) Server = new GameServerData(); Server.Name = value; } }
     [XmlIgnore]
-    public string Host { get { return Server.IPAddress; } set { Server.IPAddress = value; } }
+    public string Host { get { return Server.IPAddress; } set { if (Server == null) Server = new GameServerData(); Server.IPAddress = value; } }
     [XmlIgnore]
     public int Port
     {
@@ -26,9 +26,9 @@ namespace LorlaRio
       {
         return Server.Port;
       }
-      set { Server.Port = value; }
+      set { if (Server == null) Server = new GameServerData(); Server.Port = value; }
     }
     [XmlIgnore]
-    public string Password { get { return Server.Password; } set { Server.Password = value; } }
+    public string Password { get { return Server.Password; } set { if (Server == null) Server = new GameServerData(); Server.Password = value; } }
   }
 }

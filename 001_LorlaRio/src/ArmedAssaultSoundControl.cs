@@ -197,24 +197,28 @@ namespace LorlaRio
 			// remember the currently selected profile
 			object sel = cmbSelection.SelectedItem;
 			XmlSerializer deserializer = new XmlSerializer(typeof(List<SoundProfile>));
-			FileStream fsr;
 			try
 			{
-				fsr = new FileStream(LorlaRioConfig.SoundConfigFile, FileMode.Open, FileAccess.Read);
-				soundprofiles = (List<SoundProfile>)deserializer.Deserialize(fsr);
-				fsr.Close();
-				// With no profiles the method returns before the combo box is refilled, so
+				using (FileStream fsr = new FileStream(LorlaRioConfig.SoundConfigFile, FileMode.Open, FileAccess.Read))
+					soundprofiles = (List<SoundProfile>)deserializer.Deserialize(fsr);
+				// With no profiles the combo box is emptied and the method returns, so
 				// SelectedIndex = 0 below is never set on an empty list, where it would throw.
 				if (soundprofiles.Count == 0)
 				{
+					RefreshcmbSelection();
 					return;
 				}
 		  }
-			catch (Exception)
+			catch (Exception ex)
 			{
 				// A missing or unreadable profile file, or XML that does not match, leaves an
-				// empty profile list and shows no message.
+				// empty profile list; an unreadable file is kept as .bak, so the next save does
+				// not lose its profiles.
+				if (File.Exists(LorlaRioConfig.SoundConfigFile))
+					File.Copy(LorlaRioConfig.SoundConfigFile, LorlaRioConfig.SoundConfigFile + ".bak", true);
+				Trace.WriteLineIf(LorlaRioConfig.LogSwitch.TraceWarning, "SoundControl: " + ex.Message);
 				soundprofiles = new List<SoundProfile>();
+				RefreshcmbSelection();
 				return;
 			}
 
@@ -304,11 +308,15 @@ namespace LorlaRio
 
 		private void RefreshcmbSelection()
 		{
+			// the selection survives the refill
+			object sel = cmbSelection.SelectedItem;
 			cmbSelection.Items.Clear();
 			foreach (SoundProfile soundprofile in soundprofiles)
 			{
 				cmbSelection.Items.Add(soundprofile.name);
 			}
+			if (sel != null && cmbSelection.Items.Contains(sel))
+				cmbSelection.SelectedItem = sel;
 		}
 
 		private void removeSoundProfile_Click(object sender, EventArgs e)

@@ -153,8 +153,8 @@ namespace LorlaRio
 
 		private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			dlgAbout diag = new dlgAbout();
-			diag.ShowDialog();
+			using (dlgAbout diag = new dlgAbout())
+				diag.ShowDialog();
 		}
 
 		private void cmdSaveProfile_Click(object sender, EventArgs e)

@@ -78,7 +78,7 @@ namespace LorlaRio
 
 
 			LorlaRioConfig.LogSwitch.Level = TraceLevel.Warning;
-			using (FileStream fs = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "lorlaRio" + Path.DirectorySeparatorChar + "lorlaRio.log", FileMode.Create))
+			using (FileStream fs = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "lorlaRio" + Path.DirectorySeparatorChar + "lorlaRio.log", FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
 			{
 				using (TextWriterTraceListener tr = new TextWriterTraceListener(fs))
 				{

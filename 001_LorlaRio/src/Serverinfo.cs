@@ -50,12 +50,12 @@ namespace LorlaRio
             for (int i = 0; i < SI_Server_msg.GetLength(0); i++)
             {
 
-                // Split cuts at every '=', not just the first: "server_name=Alpha" gives two
-                // parts, "a=b=c" gives three, "flag" gives one, and "server_name=" gives the name
-                // plus an empty value.
-                String[] _nam_value = reg_first_equal.Split(SI_Server_msg[i]);
-                // Only exactly two parts are kept, so entries without '=' or whose value itself
-                // contains '=' are dropped without notice.
+                // Split cuts at the first '=' only: "server_name=Alpha" gives two parts, "a=b=c"
+                // gives "a" and "b=c", "flag" gives one, and "server_name=" gives the name plus an
+                // empty value.
+                String[] _nam_value = reg_first_equal.Split(SI_Server_msg[i], 2);
+                // Only exactly two parts are kept, so entries without '=' are dropped without
+                // notice.
                 if (_nam_value.GetLength(0) == 2)
                 {                    
                     // Add throws ArgumentException on a key that appears twice in the array; the

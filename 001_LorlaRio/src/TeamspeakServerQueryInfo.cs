@@ -619,7 +619,7 @@ namespace LorlaRio
         }
 
         /// <summary>
-        /// Kickt einen Player auf dem Server.
+        /// Bannt einen Player auf dem Server.
         /// </summary>
         /// <param name="player_id">Player-Instanz ID on The Server</param>
         /// <param name="loginname"> Login-Name der Admin-Gruppe</param>
@@ -630,7 +630,7 @@ namespace LorlaRio
 
             string send_string = "sel " + tsport + "\n";
             send_string += "slogin " + RemoveLineBreaks(loginname) + " " + RemoveLineBreaks(pass) + "\n";
-            send_string += "kick " + Convert.ToString(player_id) + "\n";
+            send_string += "banplayer " + Convert.ToString(player_id) + "\n";
             GetMsgFromServer(send_string);
         }
         public void SA_banplayer(string player_name, string loginname, string pass)
@@ -915,12 +915,17 @@ namespace LorlaRio
 
             // On an error line the text read so far, including that line, is still returned, and
             // the caller parses it like a normal reply.
-            if (GetMsgFromSocket(comand, client, ref received_msg) == false)
+            try
             {
-                return received_msg.Split("\n".ToCharArray());
+                if (GetMsgFromSocket(comand, client, ref received_msg) == false)
+                {
+                    return received_msg.Split("\n".ToCharArray());
+                }
             }
-
-            client.Close();
+            finally
+            {
+                client.Close();
+            }
             return received_msg.Split("\n".ToCharArray());
         }
 
@@ -952,25 +957,28 @@ namespace LorlaRio
 
                 writer.WriteLine(comand);
                 writer.Flush();
-                // Reads one reply line at a time. A line starting with "ok" (any case) ends the
-                // read with true only when the reader has nothing more buffered. In a batch such
-                // as "sel …\ncl …", the ok after sel therefore does not stop it. The loop ends
-                // with false on an error line that has nothing buffered after it. If the server
-                // closes the connection before either line, ReadLine returns null and ToLower
-                // throws, which reaches the caller.
+                // Reads one reply line at a time. Each command of the batch (quit aside) answers
+                // with an "ok" or "error" line (any case), so in a batch such as "sel …\ncl …"
+                // the ok after sel does not stop it. Once every command has answered, the read
+                // ends with true on ok and false on error. If the server closes the connection
+                // before, ReadLine returns null and ToLower throws, which reaches the caller.
+                int pending = 0;
+                foreach (string line in comand.Split('\n'))
+                    if (line.Trim() != "" && line.Trim().ToLower() != "quit") pending++;
                 do
                 {
                     lastReceivedMsg = reader.ReadLine();
                     received_msg += lastReceivedMsg + "\n";
+                    if (lastReceivedMsg.ToLower().StartsWith("ok") || lastReceivedMsg.ToLower().StartsWith("error")) pending--;
                     if (lastReceivedMsg.ToLower().StartsWith("ok"))
                     {
-                        if (reader.Peek() == -1)
+                        if (pending <= 0)
                         {
                             return (true);
                         }
                     }
                 }
-                while ((lastReceivedMsg.ToLower().StartsWith("error") == false) || (reader.Peek() != -1));
+                while ((lastReceivedMsg.ToLower().StartsWith("error") == false) || (pending > 0));
 
 
                 return false;
@@ -1043,6 +1051,7 @@ namespace LorlaRio
                     // An unlisted port stops here without Success, which makes MapStructureToNodes
                     // list the known ports instead of building the channel tree.
                     status |= TsInfoState.TsPortNotListed;
+                    client.Close();
                     return status;
                 }
 

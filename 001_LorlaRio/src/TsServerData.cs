@@ -57,12 +57,12 @@ namespace LorlaRio
 
 		public static bool operator ==(TsServerData server1, TsServerData server2)
 		{
-			return server1.Equals(server2);
+			return object.Equals(server1, server2);
 		}
 
 		public static bool operator !=(TsServerData server1, TsServerData server2)
 		{
-			return !server1.Equals(server2);
+			return !object.Equals(server1, server2);
 		}
 
 		public override bool Equals(object obj)
@@ -85,8 +85,8 @@ namespace LorlaRio
 
 		public override int GetHashCode()
 		{
-			// Return the default hashing code.
-			return base.GetHashCode();
+			// Equal attributes give equal hashing codes.
+			return this.GetAttributes().GetHashCode();
 		}
 
 		public string GetAttributes()

@@ -43,13 +43,15 @@ namespace LorlaRio {
 
         private void btn_refresh_Click(object sender, EventArgs e) {
             // The query and the rebuild run on the UI thread. If either throws, the error is
-            // swallowed and the tree keeps its earlier content.
+            // shown and the tree keeps its earlier content.
             try {
                 this.Cursor = Cursors.WaitCursor;
                 this.mGsInfo.Update();
                 this.AddRootNode(ArmedAssaultGameserverControl.GetTreeNodeFromGSInfo(mGsInfo));
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            } finally {
                 this.Cursor = Cursors.Default;
-            } catch {
             }
         }
 

@@ -80,8 +80,7 @@ namespace LorlaRio {
         public TeamspeakControl()
         {
             this.InitializeComponent();
-            // tcom must exist before RefreshServerInfo, because the worker calls FullRefresh on
-            // it.
+            // tcom holds the last shown query, which the super-admin menu reads.
             this.LoadServerSettings("");
             this.tcom = new TeamspeakServerQueryInfo();
             // Refresh intervals below 10 s are raised and saved, which keeps the polling loop's
@@ -307,15 +306,19 @@ namespace LorlaRio {
                     // The marquee worker runs only while FullRefresh blocks, and the CancelAsync
                     // below stops it as soon as the query returns.
                     if (!this.bgWorkerWhileQuery.IsBusy) this.bgWorkerWhileQuery.RunWorkerAsync();
-                    this.tcom.FullRefresh(serverIP, QPort, SPort, login, password, srvAdmin, srvAdmin);
+                    // Each query fills its own object, so a replaced worker still inside its query
+                    // never shares one with the new worker.
+                    TeamspeakServerQueryInfo info = new TeamspeakServerQueryInfo();
+                    info.FullRefresh(serverIP, QPort, SPort, login, password, srvAdmin, srvAdmin);
                     this.bgWorkerWhileQuery.CancelAsync();
                     // Checked again after the slow query so that a replaced worker never
                     // overwrites the tree with results for a previously selected server.
                     if (worker.CancellationPending) return;
+                    this.tcom = info;
                     if (this.radio_status_tview.InvokeRequired)
-                        this.radio_status.BeginInvoke(new refill(this.refillStatusGroup), this.tcom);
+                        this.radio_status.BeginInvoke(new refill(this.refillStatusGroup), info);
                     else
-                        this.refillStatusGroup(this.tcom);
+                        this.refillStatusGroup(info);
                     for (int i = 0; i <= 100; i++)
                     {
                         // A failed progress report must not end the polling loop, so the exception
@@ -441,18 +444,20 @@ namespace LorlaRio {
             try
             {
                 // Read Config
-                FileStream fs = new FileStream(LorlaRioConfig.TsConfigFile, FileMode.Open, FileAccess.Read);
-                this.serverlist = (List<TsServerData>)xs.Deserialize(fs);
-                fs.Close();
+                using (FileStream fs = new FileStream(LorlaRioConfig.TsConfigFile, FileMode.Open, FileAccess.Read))
+                    this.serverlist = (List<TsServerData>)xs.Deserialize(fs);
                 // An empty file returns before the list view is filled, so the designer state
                 // stays.
                 if (this.serverlist.Count == 0) return;
             }
-            catch
+            catch (Exception ex)
             {
+                // An unreadable file is kept as .bak, so the next save does not lose its profiles.
+                if (File.Exists(LorlaRioConfig.TsConfigFile))
+                    File.Copy(LorlaRioConfig.TsConfigFile, LorlaRioConfig.TsConfigFile + ".bak", true);
                 this.serverlist = new List<TsServerData>();
                 Trace.WriteLineIf(LorlaRioConfig.LogSwitch.TraceWarning,
-                    "TeamspeakControl: Trying to read TS-ConfigFile - none Found");
+                    "TeamspeakControl: Trying to read TS-ConfigFile - " + ex.Message);
                 return;
             }
             //Remove empty Profiles
@@ -610,7 +615,7 @@ namespace LorlaRio {
             {
                 toolStrip_msgtxt.Enabled = true;
                 toolStrip_sendmsgall.Enabled = true;
-                if (!tcom.Is_PlayerName(radio_status_tview.SelectedNode.Text))
+                if (radio_status_tview.SelectedNode == null || !tcom.Is_PlayerName(radio_status_tview.SelectedNode.Text))
                 {
                     toolStrip_sendmsg.Enabled = false;
                     toolStrip_kick.Enabled = false;
