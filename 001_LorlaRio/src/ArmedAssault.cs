@@ -158,9 +158,10 @@ namespace LorlaRio
                 // get/set properties; adding only a constructor with parameters breaks both
                 // loading and saving.
                 XmlSerializer serializer = new XmlSerializer(typeof(Profile));
-                FileStream rd = new FileStream(filename, FileMode.Open, FileAccess.Read);
-                ret = (Profile)serializer.Deserialize(rd);
-                rd.Close();
+                using (FileStream rd = new FileStream(filename, FileMode.Open, FileAccess.Read))
+                {
+                    ret = (Profile)serializer.Deserialize(rd);
+                }
             }
             catch (Exception ex)
             {
@@ -180,9 +181,10 @@ namespace LorlaRio
                 XmlSerializer serializer = new XmlSerializer(typeof(Profile));
                 // FileMode.Create overwrites an existing file. Errors are only shown in a message
                 // box and not rethrown, so callers cannot tell whether saving worked.
-                FileStream wt = new FileStream(filename, FileMode.Create);
-                serializer.Serialize(wt, this);
-                wt.Close();
+                using (FileStream wt = new FileStream(filename, FileMode.Create))
+                {
+                    serializer.Serialize(wt, this);
+                }
             }
             catch (Exception scap)
             {

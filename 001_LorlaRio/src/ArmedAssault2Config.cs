@@ -174,10 +174,12 @@ namespace LorlaRio
                 // read again on each call.
                 if (lastPlayerName == "")
                 {
-                    RegistryKey eaGamesDirKey = Registry.CurrentUser.OpenSubKey(@"Software\Bohemia Interactive Studio\ArmA 2");
-                    if (eaGamesDirKey != null)
+                    using (RegistryKey eaGamesDirKey = Registry.CurrentUser.OpenSubKey(@"Software\Bohemia Interactive Studio\ArmA 2"))
                     {
-                        lastPlayerName = eaGamesDirKey.GetValue("Player Name").ToString();
+                        if (eaGamesDirKey != null)
+                        {
+                            lastPlayerName = eaGamesDirKey.GetValue("Player Name", "").ToString();
+                        }
                     }
                 }
 
@@ -267,13 +269,19 @@ namespace LorlaRio
                 {
                     List<string> playerProfilesList = new List<string>();
                     List<string> squadsList = new List<string>();
-                    // One try block covers both folders: if reading the default folder fails, the
-                    // other profiles folder is skipped too.
+                    // Each folder has its own try block: if reading one fails, the other is still
+                    // read.
                     try
                     {
                         // read default playerprofiles
                         playerProfilesList.AddRange(Directory.GetFiles(SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA 2", "*.ArmA2Profile"));
-
+                    }
+                    catch (Exception error)
+                    {
+                        Trace.WriteLineIf(LorlaRioConfig.LogSwitch.TraceError, "Error while reading ArmAProfiles, faces:\n" + error);
+                    }
+                    try
+                    {
                         // read other playerprofiles
                         string[] dirs = Directory.GetDirectories(SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA 2 Other Profiles");
                         foreach (string dir in dirs)
@@ -344,7 +352,10 @@ namespace LorlaRio
                     }
                     if (eaGamesDirKey != null)
                     {
-                        armedAssault2Path = Path.GetFullPath(eaGamesDirKey.GetValue("Main").ToString());
+                        using (eaGamesDirKey)
+                        {
+                            armedAssault2Path = Path.GetFullPath(eaGamesDirKey.GetValue("Main").ToString());
+                        }
                     }
                     else
                     {

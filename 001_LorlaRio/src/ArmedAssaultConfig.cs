@@ -115,7 +115,8 @@ namespace LorlaRio {
                                                 if(rk == null)
                                                         rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\Bohemia Interactive Studio\\ArmA");
                                                 if(rk != null)
-                                                        armaPath = Path.GetFullPath(rk.GetValue("Main").ToString());
+                                                        using(rk)
+                                                                armaPath = Path.GetFullPath(rk.GetValue("Main").ToString());
                                                 else {
                                                         armaPath = "";
                                                         Trace.WriteLineIf(LorlaRioConfig.LogSwitch.TraceWarning, "LauncherConfig: Path to Arma not found in Registry!");
@@ -211,11 +212,14 @@ namespace LorlaRio {
 
                                         try {
                                                 // Files in "ArmA" are gathered before the subfolders
-                                                // of "ArmA Other Profiles". If the first folder is
-                                                // missing, the exception skips the second as well,
-                                                // and whatever was gathered before it is still
-                                                // scanned.
+                                                // of "ArmA Other Profiles". A missing folder is logged
+                                                // and the other is still read.
                                                 playerProfiles.AddRange(Directory.GetFiles(FileIO.SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA", "*.ArmAProfile"));
+                                        }
+                                        catch(Exception e) {
+                                                Trace.WriteLineIf(LorlaRioConfig.LogSwitch.TraceError, "Error while reading ArmAProfiles, faces:\n" + e);
+                                        }
+                                        try {
                                                 foreach(var folder in Directory.GetDirectories(FileIO.SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA Other Profiles")) {
                                                         playerProfiles.AddRange(Directory.GetFiles(folder, "*.ArmAProfile"));
                                                 }
@@ -253,9 +257,9 @@ namespace LorlaRio {
                                 // The name is cached only once it is non-empty. If the HKCU key is
                                 // absent it stays empty and the registry is read again next time.
                                 if(lastPlayerName == "") {
-                                        RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\Bohemia Interactive Studio\\ArmA");
-                                        if(rk != null)
-                                                lastPlayerName = rk.GetValue("Player Name").ToString();
+                                        using(RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\Bohemia Interactive Studio\\ArmA"))
+                                                if(rk != null)
+                                                        lastPlayerName = rk.GetValue("Player Name", "").ToString();
                                 }
                                 return lastPlayerName;
                         }

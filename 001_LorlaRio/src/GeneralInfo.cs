@@ -48,7 +48,7 @@ namespace LorlaRio
 			get
 			{
 				string response = "-1";
-				innerlist.TryGetValue("total_servers", out response);
+				if (!innerlist.TryGetValue("total_servers", out response)) response = "-1";
 				return Convert.ToInt32(response);
 			}
 		}
@@ -58,7 +58,7 @@ namespace LorlaRio
 			get
 			{
 				string response = "-1";
-				innerlist.TryGetValue("total_users_online", out response);
+				if (!innerlist.TryGetValue("total_users_online", out response)) response = "-1";
 				return Convert.ToInt32(response);
 			}
 		}
@@ -68,7 +68,7 @@ namespace LorlaRio
 			get
 			{
 				string response = "-1";
-				innerlist.TryGetValue("total_users_maximal", out response);
+				if (!innerlist.TryGetValue("total_users_maximal", out response)) response = "-1";
 				return Convert.ToInt32(response);
 			}
 		}
@@ -78,7 +78,7 @@ namespace LorlaRio
 			get
 			{
 				string response = "-1";
-				innerlist.TryGetValue("total_channels", out response);
+				if (!innerlist.TryGetValue("total_channels", out response)) response = "-1";
 				return Convert.ToInt32(response);
 			}
 		}
@@ -88,7 +88,7 @@ namespace LorlaRio
 			get
 			{
 				string response = "-1";
-				innerlist.TryGetValue("total_packetssend", out response);
+				if (!innerlist.TryGetValue("total_packetssend", out response)) response = "-1";
 				return Convert.ToInt64(response);
 			}
 		}
@@ -98,7 +98,7 @@ namespace LorlaRio
 			get
 			{
 				string response = "-1";
-				innerlist.TryGetValue("total_bytessend", out response);
+				if (!innerlist.TryGetValue("total_bytessend", out response)) response = "-1";
 				return Convert.ToInt64(response);
 			}
 		}
@@ -108,7 +108,7 @@ namespace LorlaRio
 			get
 			{
 				string response = "-1";
-				innerlist.TryGetValue("total_packetsreceived", out response);
+				if (!innerlist.TryGetValue("total_packetsreceived", out response)) response = "-1";
 				return Convert.ToInt64(response);
 			}
 		}
@@ -118,7 +118,7 @@ namespace LorlaRio
 			get
 			{
 				string response = "-1";
-				innerlist.TryGetValue("total_bytesreceived", out response);
+				if (!innerlist.TryGetValue("total_bytesreceived", out response)) response = "-1";
 				return Convert.ToInt64(response);
 			}
 		}
@@ -128,7 +128,7 @@ namespace LorlaRio
 			get
 			{
 				string response = "-1";
-				innerlist.TryGetValue("total_bwinlastsec", out response);
+				if (!innerlist.TryGetValue("total_bwinlastsec", out response)) response = "-1";
 				return Convert.ToInt32(response);
 			}
 		}
@@ -138,7 +138,7 @@ namespace LorlaRio
 			get
 			{
 				string response = "-1";
-				innerlist.TryGetValue("total_bwoutlastsec", out response);
+				if (!innerlist.TryGetValue("total_bwoutlastsec", out response)) response = "-1";
 				return Convert.ToInt32(response);
 			}
 		}
@@ -148,7 +148,7 @@ namespace LorlaRio
 			get
 			{
 				string response = "-1";
-				innerlist.TryGetValue("total_bwinlastmin", out response);
+				if (!innerlist.TryGetValue("total_bwinlastmin", out response)) response = "-1";
 				return Convert.ToInt32(response);
 			}
 		}
@@ -158,7 +158,7 @@ namespace LorlaRio
 			get
 			{
 				string response = "-1";
-				innerlist.TryGetValue("total_bwoutlastmin", out response);
+				if (!innerlist.TryGetValue("total_bwoutlastmin", out response)) response = "-1";
 				return Convert.ToInt32(response);
 			}
 		}
@@ -198,7 +198,7 @@ namespace LorlaRio
 			get
 			{
 				string response = "-1";
-				innerlist.TryGetValue("isp_countrynumber", out response);
+				if (!innerlist.TryGetValue("isp_countrynumber", out response)) response = "-1";
 				return Convert.ToInt32(response);
 			}
 		}
@@ -224,7 +224,7 @@ namespace LorlaRio
 
 			for (int i = 0; i < GI_Server_msg.GetLength(0); i++)
 			{
-				string[] Pair = breakItUp.Split(GI_Server_msg[i]);
+				string[] Pair = breakItUp.Split(GI_Server_msg[i], 2);
 				if (Pair.GetLength(0) == 2)
 				{
 					innerlist.Add(Pair[0], Pair[1]);
@@ -240,7 +240,7 @@ namespace LorlaRio
 		public string GetDirektAccess(string key)
 		{
 			string retval = "false"; // setzt den standard rückgabewert auf false
-			innerlist.TryGetValue(key, out retval); // gibt den gewünschten wert zurück
+			if (!innerlist.TryGetValue(key, out retval)) retval = "false"; // gibt den gewünschten wert zurück
 			return retval;
 		}
 
@@ -255,6 +255,7 @@ namespace LorlaRio
 		{
 			string retval = "false"; // setzt den standard rückgabewert auf false
 			succsees = innerlist.TryGetValue(key, out retval); // gibt den gewünschten wert zurück
+			if (!succsees) retval = "false";
 			return retval;
 		}
 

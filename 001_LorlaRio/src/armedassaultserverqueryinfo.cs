@@ -295,7 +295,10 @@ namespace LorlaRio
             {
                 throw new Exception("Exception reading from Server: " + e.Message);
             }
-            udpc.Close();
+            finally
+            {
+                udpc.Close();
+            }
 
             return result;
         }
