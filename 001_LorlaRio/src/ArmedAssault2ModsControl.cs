@@ -77,6 +77,7 @@ namespace LorlaRio {
             this.mod_view.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(this.mod_view_NodeMouseDoubleClick);
             this.mod_view.BeforeCheck += new TreeViewCancelEventHandler(this.mod_view_BeforeCheck);
             this.mod_view.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.mod_view_NodeMouseClick);
+            this.mod_view.AfterCheck += new TreeViewEventHandler(this.mod_view_AfterCheck);
             this.fileSystemWatcher.EnableRaisingEvents = true;
             this.fileSystemWatcher.NotifyFilter = NotifyFilters.DirectoryName;
             this.fileSystemWatcher.SynchronizingObject = this;
@@ -137,8 +138,8 @@ namespace LorlaRio {
             ArmedAssault2ModsProfile settings = this.Settings;
             this.mod_view.BeginUpdate();
             this.mod_view.Nodes.Clear();
-            // Any exception here, including a null mod list, stops adding nodes silently. Nodes
-            // added before it stay.
+            // Any exception here, including a null mod list, stops adding nodes and is logged.
+            // Nodes added before it stay.
             try {
                 foreach (string str in LorlaRioConfig.Arma2.InstalledMods) {
                     TreeNode node = this.mod_view.Nodes.Add(str, str);
@@ -151,7 +152,8 @@ namespace LorlaRio {
                         this.betaNode = node;
                     }
                 }
-            } catch {
+            } catch (Exception e) {
+                Trace.WriteIf(LorlaRioConfig.LogSwitch.TraceWarning, "ModControl: Error while listing mods: " + e.Message);
             }
             // Names in the old profile that are no longer installed are skipped.
             this.CheckSelectedMods(settings);
@@ -191,6 +193,10 @@ namespace LorlaRio {
         }
         
         private void mod_view_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e) {
+            this.UpdateUsedModsCounter();
+        }
+        
+        private void mod_view_AfterCheck(object sender, TreeViewEventArgs e) {
             this.UpdateUsedModsCounter();
         }
         

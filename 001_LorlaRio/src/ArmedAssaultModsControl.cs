@@ -74,7 +74,7 @@ namespace LorlaRio
             try
             {
                 TreeNode node;
-                // Any exception here is swallowed, so the tree keeps the nodes added so far.
+                // Any exception here is logged, and the tree keeps the nodes added so far.
                 foreach (string dir in LorlaRioConfig.Arma.InstalledMods)
                 {
                     // The folder name is also the node key that CheckSelectedMods looks up.
@@ -91,8 +91,9 @@ namespace LorlaRio
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Trace.WriteIf(LorlaRioConfig.LogSwitch.TraceWarning, "ModControl: Error while listing mods: " + ex.Message);
             }
 
             CheckSelectedMods(mods);

@@ -264,9 +264,9 @@ namespace LorlaRio
 				List<SoundProfile> soundprofiles = new List<SoundProfile>();
 				XmlSerializer sserial = new XmlSerializer(typeof(List<SoundProfile>));
 				try {
-					FileStream sfs = new FileStream(LorlaRioConfig.SoundConfigFile, FileMode.Open, FileAccess.Read);
-					soundprofiles = (List<SoundProfile>)sserial.Deserialize(sfs);
-					sfs.Close();
+					using (FileStream sfs = new FileStream(LorlaRioConfig.SoundConfigFile, FileMode.Open, FileAccess.Read)) {
+						soundprofiles = (List<SoundProfile>)sserial.Deserialize(sfs);
+					}
 				} catch (Exception) {
 					Trace.WriteLineIf(LorlaRioConfig.LogSwitch.TraceWarning, "Launcher: Can't read soundprofiles (" + LorlaRioConfig.SoundConfigFile + ")");
 					soundprofiles = new List<SoundProfile>();
@@ -328,10 +328,13 @@ namespace LorlaRio
 				p.StartInfo.WorkingDirectory = LorlaRioConfig.Arma.ArmedAsssaultDirectory;
 				p.StartInfo.Arguments = args;
 				try {
-					// A failed start is ignored. The exit below still runs when the setting asks
-					// for it.
 					p.Start();
-				} catch {
+				} catch (Exception ex) {
+					// A failed start is reported and the launcher stays open.
+					string msg = "Launcher: " + p.StartInfo.FileName + " can't be started: " + ex.Message;
+					Trace.WriteIf(LorlaRioConfig.LogSwitch.TraceError, msg);
+					System.Windows.Forms.MessageBox.Show("Error while launching ArmA\n\n" + msg, "Error", MessageBoxButtons.OK);
+					return;
 				}
 				if (LorlaRio.Properties.Settings.Default.CloseAfterLaunch == true) {
 					// This only posts the exit request. The caller's pause after this method still
@@ -492,9 +495,9 @@ namespace LorlaRio
 				List<SoundProfile> soundprofiles = new List<SoundProfile>();
 				XmlSerializer sserial = new XmlSerializer(typeof(List<SoundProfile>));
 				try {
-					FileStream sfs = new FileStream(LorlaRioConfig.SoundConfigFile, FileMode.Open, FileAccess.Read);
-					soundprofiles = (List<SoundProfile>)sserial.Deserialize(sfs);
-					sfs.Close();
+					using (FileStream sfs = new FileStream(LorlaRioConfig.SoundConfigFile, FileMode.Open, FileAccess.Read)) {
+						soundprofiles = (List<SoundProfile>)sserial.Deserialize(sfs);
+					}
 				} catch (Exception) {
 					Trace.WriteLineIf(LorlaRioConfig.LogSwitch.TraceWarning, "Launcher: Can't read soundprofiles (" + LorlaRioConfig.SoundConfigFile + ")");
 					soundprofiles = new List<SoundProfile>();
@@ -550,7 +553,11 @@ namespace LorlaRio
 				p.StartInfo.Arguments = args;
 				try {
 					p.Start();
-				} catch {
+				} catch (Exception ex) {
+					string msg = "Launcher: " + p.StartInfo.FileName + " can't be started: " + ex.Message;
+					Trace.WriteIf(LorlaRioConfig.LogSwitch.TraceError, msg);
+					System.Windows.Forms.MessageBox.Show("Error while launching ArmA\n\n" + msg, "Error", MessageBoxButtons.OK);
+					return;
 				}
 				if (LorlaRio.Properties.Settings.Default.CloseAfterLaunch == true) {
 					Application.Exit();
