@@ -81,7 +81,7 @@ namespace LorlaRio
 			get
 			{
 				TimeSpan onlinetimeTS = TimeSpan.FromSeconds(online_time);
-				return (onlinetimeTS.Hours + ":" + onlinetimeTS.Minutes + ":" + onlinetimeTS.Seconds);
+				return ((int)onlinetimeTS.TotalHours + ":" + onlinetimeTS.Minutes + ":" + onlinetimeTS.Seconds);
 			}
 		}
 

@@ -45,8 +45,17 @@ namespace LorlaRio
 				{
 					components.Dispose();
 				}
+				webclient.CancelAsync();
+				webclient.Dispose();
 			}
 			base.Dispose( disposing );
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			// A download still running when the dialog is closed is cancelled.
+			webclient.CancelAsync();
+			base.OnFormClosed(e);
 		}
 
 		#region Vom Windows Form-Designer generierter Code

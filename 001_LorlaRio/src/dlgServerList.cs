@@ -38,14 +38,12 @@ namespace LorlaRio
                 return;
             }
 
-            // Bytes outside the ASCII range decode as '?', so non-ASCII server names are altered.
-            string xml = Encoding.ASCII.GetString(e.Result);
-
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             try
             {
-                doc.LoadXml(xml);
+                // Loaded from the bytes, so they are decoded with the encoding the document declares.
+                doc.Load(new System.IO.MemoryStream(e.Result));
 
                 XmlElement root = doc.DocumentElement;
 

@@ -341,7 +341,7 @@ namespace LorlaRio
             this.lblTsPlayers.Text = "0";
             this.lblTsPlayers.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblTsPlayers.DoubleClick += new System.EventHandler(this.picTsLed_DoubleClick);
-            this.lblTsPlayers.MouseLeave += new System.EventHandler(this.picLaunchLive_MouseLeave);
+            this.lblTsPlayers.MouseLeave += new System.EventHandler(this.cmdSelectProfile_MouseLeave);
             this.lblTsPlayers.Click += new System.EventHandler(this.picTsLed_DoubleClick);
             this.lblTsPlayers.MouseEnter += new System.EventHandler(this.cmdSelectProfile_MouseEnter);
             // 
@@ -427,7 +427,7 @@ namespace LorlaRio
             this.Location = global::LorlaRio.Properties.Settings.Default.SplashLocation;
             this.MaximizeBox = false;
             this.Name = "dlgSplash";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "lorlaRio";
             this.Shown += new System.EventHandler(this.dlgSplash_Shown);
             this.Activated += new System.EventHandler(this.dlgSplash_Activated);

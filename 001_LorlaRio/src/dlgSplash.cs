@@ -57,13 +57,13 @@ namespace LorlaRio
 		{
 			// Make sure the window is visible on the current monitor
 			Screen monitor = Screen.FromControl(this);
-			if (Location.Y < 0)
+			if (Location.Y < monitor.WorkingArea.Top)
 			{
-				Top = 0;
+				Top = monitor.WorkingArea.Top;
 			}
-			if (Location.X < 0)
+			if (Location.X < monitor.WorkingArea.Left)
 			{
-				Left = 0;
+				Left = monitor.WorkingArea.Left;
 			}
 			if (Location.Y + Height > monitor.WorkingArea.Bottom)
 			{
@@ -217,7 +217,8 @@ namespace LorlaRio
 
 		private void button3_Click(object sender, EventArgs e)
 		{
-			// Close the form
+			// Close the form; the fade-in stops so it does not undo the fade-out
+			timerIn.Enabled = false;
 			timerOut.Enabled = true;
 		}
 
@@ -245,7 +246,7 @@ namespace LorlaRio
 			Opacity = opacity;
 			if (opacity <= 0)
 			{
-				timerIn.Enabled = false;
+				timerOut.Enabled = false;
 				this.Close();
 			}
 		}
@@ -549,7 +550,7 @@ namespace LorlaRio
 					}
 
 					// Hold off the next query while the game runs or the form is hidden
-					while ((Properties.Settings.Default.QueryWhilePlaying && Launcher.ProcessExists("ARMA"))
+					while ((Properties.Settings.Default.QueryWhilePlaying && (Launcher.ProcessExists("ARMA") || Launcher.ProcessExists("ARMA2")))
 						|| !this.Visible)
 					{
 						if (bw.CancellationPending)

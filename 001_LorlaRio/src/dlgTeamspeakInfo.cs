@@ -46,14 +46,14 @@ public class dlgTeamspeakInfo:Form {
             File.Exists(LorlaRioConfig.LauncherPath + "\\Resources\\icon_ts_player_muteorwhatev.png"))
         {
             // Cleared so the custom icons replace the embedded ones rather than being appended
-            // after them.
+            // after them. Each file is copied into a Bitmap and closed, so it is not kept locked.
             ts_status_imlist.Images.Clear();
             ts_status_imlist.ImageSize = Settings.Default.TeamspeakOverlayIconSize;
             ts_status_imlist.TransparentColor = Settings.Default.TeamspeakQueryTranspColor;
-            ts_status_imlist.Images.Add("server.png", Image.FromFile(LorlaRioConfig.LauncherPath + "\\Resources\\icon_ts_server.png"));
-            ts_status_imlist.Images.Add("channel.png", Image.FromFile(LorlaRioConfig.LauncherPath + "\\Resources\\icon_ts_channel.png"));
-            ts_status_imlist.Images.Add("player_online.png", Image.FromFile(LorlaRioConfig.LauncherPath + "\\Resources\\icon_ts_player.png"));
-            ts_status_imlist.Images.Add("player_away.png", Image.FromFile(LorlaRioConfig.LauncherPath + "\\Resources\\icon_ts_player_muteorwhatev.png"));
+            using (Image image = Image.FromFile(LorlaRioConfig.LauncherPath + "\\Resources\\icon_ts_server.png")) ts_status_imlist.Images.Add("server.png", new Bitmap(image));
+            using (Image image = Image.FromFile(LorlaRioConfig.LauncherPath + "\\Resources\\icon_ts_channel.png")) ts_status_imlist.Images.Add("channel.png", new Bitmap(image));
+            using (Image image = Image.FromFile(LorlaRioConfig.LauncherPath + "\\Resources\\icon_ts_player.png")) ts_status_imlist.Images.Add("player_online.png", new Bitmap(image));
+            using (Image image = Image.FromFile(LorlaRioConfig.LauncherPath + "\\Resources\\icon_ts_player_muteorwhatev.png")) ts_status_imlist.Images.Add("player_away.png", new Bitmap(image));
         }
         else
         {
