@@ -90,6 +90,7 @@ namespace LorlaRio
             this.mod_view.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.mod_view_NodeMouseDoubleClick);
             this.mod_view.BeforeCheck += new System.Windows.Forms.TreeViewCancelEventHandler(this.mod_view_BeforeCheck);
             this.mod_view.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.mod_view_NodeMouseClick);
+            this.mod_view.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.mod_view_AfterCheck);
             // 
             // fileSystemWatcher
             // 

@@ -156,6 +156,12 @@ namespace LorlaRio
             UpdateUsedModsCounter();
         }
 
+        private void mod_view_AfterCheck(object sender, TreeViewEventArgs e)
+        {
+            // Update Mod Use, also for a tick made with the keyboard
+            UpdateUsedModsCounter();
+        }
+
         private void UpdateUsedModsCounter()
         {
             // Update Mod Use
