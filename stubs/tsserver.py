@@ -170,23 +170,16 @@ def cmd_msgu(sess, arg):
     return []
 
 
-def cmd_kick(sess, arg):
+def cmd_kick(sess, arg, done="kicked"):
     _, c, p = find_player(sess, arg.strip())
     c["players"].remove(p)
-    print("kicked %s on %s" % (p["nick"], sess["sel"]), flush=True)
-    return []
-
-
-def cmd_banplayer(sess, arg):
-    _, c, p = find_player(sess, arg.strip())
-    c["players"].remove(p)
-    print("banned %s on %s" % (p["nick"], sess["sel"]), flush=True)
+    print("%s %s on %s" % (done, p["nick"], sess["sel"]), flush=True)
     return []
 
 
 COMMANDS = {"sl": cmd_sl, "sel": cmd_sel, "login": cmd_login, "slogin": cmd_slogin, "gi": cmd_gi,
             "si": cmd_si, "cl": cmd_cl, "pl": cmd_pl, "msg": cmd_msg, "msgu": cmd_msgu, "kick": cmd_kick,
-            "banplayer": cmd_banplayer}
+            "banplayer": lambda sess, arg: cmd_kick(sess, arg, "banned")}
 
 
 class Handler(socketserver.BaseRequestHandler):

@@ -385,11 +385,11 @@ public class ArmedAssaultGameserverControl : System.Windows.Forms.UserControl
         {
             BackgroundWorker worker = sender as BackgroundWorker;
             // Each worker keeps its own result, and the address it was started with.
-            ArmedAssaultServerQueryInfo mQueryData = null;
+            ArmedAssaultServerQueryInfo queryData = null;
             string[] server = (string[])e.Argument;
             while (true)
             {
-                // With an empty IP or port no query is made. mQueryData then still holds the
+                // With an empty IP or port no query is made. queryData then still holds the
                 // previous result, or null, and that is what gets drawn.
                 if (server[0] != "" && server[1] != "")
                 {
@@ -405,14 +405,14 @@ public class ArmedAssaultGameserverControl : System.Windows.Forms.UserControl
                         // The constructor performs the network query and blocks until it returns.
                         // Any exception, including a port that is not a number, ends up in the
                         // catch and shows as a failed query.
-                        mQueryData = new ArmedAssaultServerQueryInfo(server[0], Convert.ToInt32(server[1]));
+                        queryData = new ArmedAssaultServerQueryInfo(server[0], Convert.ToInt32(server[1]));
                         bgWorkerWhileQuery.CancelAsync();
                     }
                     catch (Exception ex)
                     {
                         // Null marks failure, so the tree shows the query_failed node instead of
                         // stale data.
-                        mQueryData = null;
+                        queryData = null;
                         if (bgWorkerWhileQuery.IsBusy)
                         {
                             bgWorkerWhileQuery.CancelAsync();
@@ -429,8 +429,8 @@ public class ArmedAssaultGameserverControl : System.Windows.Forms.UserControl
                     return;
                 }
 
-                if (mQueryData != null)
-                    AddRootNode(GetTreeNodeFromGSInfo(mQueryData));
+                if (queryData != null)
+                    AddRootNode(GetTreeNodeFromGSInfo(queryData));
                 else
                     AddRootNode(new TreeNode(rm.GetString("query_failed")));
 

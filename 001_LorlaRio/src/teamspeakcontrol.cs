@@ -80,8 +80,8 @@ namespace LorlaRio {
         public TeamspeakControl()
         {
             this.InitializeComponent();
-            // tcom holds the last shown query, which the super-admin menu reads.
             this.LoadServerSettings("");
+            // tcom holds the last shown query, which the super-admin menu reads.
             this.tcom = new TeamspeakServerQueryInfo();
             // Refresh intervals below 10 s are raised and saved, which keeps the polling loop's
             // step at 100 ms or more.
