@@ -30,7 +30,7 @@ namespace LorlaRio
 			//
 			this.InitializeComponent();
 
-            this.LoadSquadsFromeFile();
+            this.LoadSquadsFromFile();
             bool save = false;
             foreach (string squad in LorlaRioConfig.Arma2.Squads)
             {
@@ -688,7 +688,7 @@ namespace LorlaRio
         /// A missing or unreadable file is not an error here. The list starts empty and a warning
         /// is traced.
         /// </summary>
-        private void LoadSquadsFromeFile()
+        private void LoadSquadsFromFile()
         {
             XmlSerializer serializer = new XmlSerializer(typeof(List<string>));
             try

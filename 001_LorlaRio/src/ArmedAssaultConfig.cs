@@ -51,7 +51,7 @@ namespace LorlaRio {
                         set { Settings.Default.ArmedAssaultExecutable = value; }
                 }
 
-                public string ArmedAsssaultDirectory {
+                public string ArmedAssaultDirectory {
                         get {
                                 // This starts from the executable's folder. If that folder's
                                 // parent holds dta, addons, campaigns, missions, mpmissions and
@@ -79,7 +79,7 @@ namespace LorlaRio {
                                 // does not exist nothing is cached and null is returned, so the
                                 // next read tries again.
                                 if(installedMods == null) {
-                                        string armaDir = ArmedAsssaultDirectory;
+                                        string armaDir = ArmedAssaultDirectory;
                                         if(Directory.Exists(armaDir)) {
                                                 List<String> mods = new List<string>();
                                                 // A subfolder is a mod when its name starts with

@@ -112,7 +112,7 @@ namespace LorlaRio
 			InitializeComponent();
 
             // Load Squads from config
-            LoadSquadsFromeFile();
+            LoadSquadsFromFile();
             bool needToSave = false;
             foreach (string url in LorlaRioConfig.Arma.Squads)
             {
@@ -229,7 +229,7 @@ namespace LorlaRio
 
         #region SQUAD Funcs
 
-        private void LoadSquadsFromeFile()
+        private void LoadSquadsFromFile()
         {
             XmlSerializer deserializer = new XmlSerializer(typeof(List<string>));
 

@@ -541,7 +541,7 @@ public class ArmedAssaultGameserverControl : System.Windows.Forms.UserControl
             result.Nodes.Add("mission", "Mission: " + gsinfo.Mission, 5,5);
             result.Nodes.Add("island", "Island: " + gsinfo.MapName, 6,6);
             result.Nodes.Add("time", "Timeleft: " + gsinfo.TimeLeft, 7,7);
-            result.ToolTipText = "Server platform: " + gsinfo.Platfom;
+            result.ToolTipText = "Server platform: " + gsinfo.Platform;
 
             TreeNode tn = result.Nodes.Add("players", "Players (" + gsinfo.NumberOfPlayers + "/" + gsinfo.MaxPlayers + ")", 10,10);
             foreach (Player p in gsinfo.Players)

@@ -24,10 +24,10 @@ namespace LorlaRio
                 // Only NTFS drives get the watcher. Other formats show the refresh button instead.
                 // If the lookup throws, it is only logged, and there is neither a watcher nor a
                 // button.
-                if (new DriveInfo(Directory.GetDirectoryRoot(LorlaRioConfig.Arma.ArmedAsssaultDirectory)).DriveFormat == "NTFS")
+                if (new DriveInfo(Directory.GetDirectoryRoot(LorlaRioConfig.Arma.ArmedAssaultDirectory)).DriveFormat == "NTFS")
                 {
 
-                    fileSystemWatcher.Path = LorlaRioConfig.Arma.ArmedAsssaultDirectory;
+                    fileSystemWatcher.Path = LorlaRioConfig.Arma.ArmedAssaultDirectory;
                     SetFileSystemWatcherPath();
                     fileSystemWatcher.Created += new FileSystemEventHandler(fileSystemWatcher_Event);
                     fileSystemWatcher.Deleted += new FileSystemEventHandler(fileSystemWatcher_Event);
@@ -48,8 +48,8 @@ namespace LorlaRio
 
         public void SetFileSystemWatcherPath()
         {
-            if (fileSystemWatcher.Path != LorlaRioConfig.Arma.ArmedAsssaultDirectory)
-                fileSystemWatcher.Path = LorlaRioConfig.Arma.ArmedAsssaultDirectory;
+            if (fileSystemWatcher.Path != LorlaRioConfig.Arma.ArmedAssaultDirectory)
+                fileSystemWatcher.Path = LorlaRioConfig.Arma.ArmedAssaultDirectory;
         }
 
         private void fileSystemWatcher_Event(object sender, FileSystemEventArgs e)
@@ -181,7 +181,7 @@ namespace LorlaRio
         {
             try
             {
-                Process.Start("explorer.exe", "/e," + LorlaRioConfig.Arma.ArmedAsssaultDirectory + Path.DirectorySeparatorChar + e.Node.Text);
+                Process.Start("explorer.exe", "/e," + LorlaRioConfig.Arma.ArmedAssaultDirectory + Path.DirectorySeparatorChar + e.Node.Text);
             }
             catch
             {

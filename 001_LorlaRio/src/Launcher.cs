@@ -325,7 +325,7 @@ namespace LorlaRio
 			{
 				System.Diagnostics.Process p = new System.Diagnostics.Process();
 				p.StartInfo.FileName = LorlaRioConfig.Arma.ArmedAssaultExecutable;
-				p.StartInfo.WorkingDirectory = LorlaRioConfig.Arma.ArmedAsssaultDirectory;
+				p.StartInfo.WorkingDirectory = LorlaRioConfig.Arma.ArmedAssaultDirectory;
 				p.StartInfo.Arguments = args;
 				try {
 					p.Start();

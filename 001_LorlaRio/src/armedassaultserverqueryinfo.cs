@@ -32,7 +32,7 @@ namespace LorlaRio
         private string parameter1 = "";
         private string parameter2 = "";
         private string password = "";
-        private string platfom = "";
+        private string platform = "";
         private List<Player> players = new List<Player>();
         private string port = "";
         private string requiredVersion = "";
@@ -230,9 +230,9 @@ namespace LorlaRio
         /// <summary>
         /// Provides the platform the server is running on.
         /// </summary>
-        public string Platfom
+        public string Platform
         {
-            get { return platfom; }
+            get { return platform; }
         }
         /// <summary>
         /// Returns the same list instance that Update clears and refills.
@@ -407,7 +407,7 @@ namespace LorlaRio
                 }
                 else if (serverinfo[n] == "platform")
                 {
-                    platfom = serverinfo[n + 1];
+                    platform = serverinfo[n + 1];
                 }
             }
 

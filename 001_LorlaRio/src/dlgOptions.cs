@@ -243,11 +243,11 @@ namespace LorlaRio
 				LorlaRio.Properties.Settings.Default.ArmedAssaultExecutable = LorlaRioConfig.Arma.ArmedAssaultExecutable;
             }
 
-            openFileDialog.InitialDirectory = LorlaRioConfig.Arma.ArmedAsssaultDirectory;
+            openFileDialog.InitialDirectory = LorlaRioConfig.Arma.ArmedAssaultDirectory;
 
             // Both .exe and .bat files in the game directory are offered as launch targets.
-            cmbArmaExecutable.Items.AddRange(System.IO.Directory.GetFiles(LorlaRioConfig.Arma.ArmedAsssaultDirectory, "*.exe"));
-            cmbArmaExecutable.Items.AddRange(System.IO.Directory.GetFiles(LorlaRioConfig.Arma.ArmedAsssaultDirectory, "*.bat"));
+            cmbArmaExecutable.Items.AddRange(System.IO.Directory.GetFiles(LorlaRioConfig.Arma.ArmedAssaultDirectory, "*.exe"));
+            cmbArmaExecutable.Items.AddRange(System.IO.Directory.GetFiles(LorlaRioConfig.Arma.ArmedAssaultDirectory, "*.bat"));
 
 			// The loop must break right after Remove, because changing Items while enumerating it
 			// would throw on the next step. Only the first match is removed.
