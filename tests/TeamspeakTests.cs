@@ -85,7 +85,7 @@ namespace LorlaRio.Tests
             tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes["Bravo"];
             Call(page, "contextMenuSuperAdmin_Opening", null, new CancelEventArgs());
             Assert.True(Field<ToolStripMenuItem>(page, "toolStrip_kick").Enabled);
-            Call(page, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+            Call(page, "kickToolStripMenuItem_Click", null, EventArgs.Empty);
             tree.SelectedNode = tree.Nodes[0].Nodes[1].Nodes["Delta"];
             Call(page, "banToolStripMenuItem_Click", null, EventArgs.Empty);
 

@@ -186,9 +186,9 @@ namespace LorlaRio
                     serializer.Serialize(wt, this);
                 }
             }
-            catch (Exception scap)
+            catch (Exception ex)
             {
-                MessageBox.Show("Error saving profile to disk: " + scap.Message);
+                MessageBox.Show("Error saving profile to disk: " + ex.Message);
             }
         }
          

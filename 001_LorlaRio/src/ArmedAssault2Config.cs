@@ -174,11 +174,11 @@ namespace LorlaRio
                 // read again on each call.
                 if (lastPlayerName == "")
                 {
-                    using (RegistryKey eaGamesDirKey = Registry.CurrentUser.OpenSubKey(@"Software\Bohemia Interactive Studio\ArmA 2"))
+                    using (RegistryKey armedAssault2Key = Registry.CurrentUser.OpenSubKey(@"Software\Bohemia Interactive Studio\ArmA 2"))
                     {
-                        if (eaGamesDirKey != null)
+                        if (armedAssault2Key != null)
                         {
-                            lastPlayerName = eaGamesDirKey.GetValue("Player Name", "").ToString();
+                            lastPlayerName = armedAssault2Key.GetValue("Player Name", "").ToString();
                         }
                     }
                 }
@@ -343,18 +343,18 @@ namespace LorlaRio
                 }
                 if (armedAssault2Path == "")
                 {
-                    RegistryKey eaGamesDirKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Bohemia Interactive Studio\ArmA 2");
-                    if (eaGamesDirKey == null)
+                    RegistryKey armedAssault2Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Bohemia Interactive Studio\ArmA 2");
+                    if (armedAssault2Key == null)
                     {
                         // The Wow6432Node key holds entries of 32-bit installs as seen from a
                         // 64-bit process.
-                        eaGamesDirKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Bohemia Interactive Studio\ArmA 2");
+                        armedAssault2Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Bohemia Interactive Studio\ArmA 2");
                     }
-                    if (eaGamesDirKey != null)
+                    if (armedAssault2Key != null)
                     {
-                        using (eaGamesDirKey)
+                        using (armedAssault2Key)
                         {
-                            armedAssault2Path = Path.GetFullPath(eaGamesDirKey.GetValue("Main").ToString());
+                            armedAssault2Path = Path.GetFullPath(armedAssault2Key.GetValue("Main").ToString());
                         }
                     }
                     else

@@ -141,9 +141,9 @@ namespace LorlaRio {
             // Any exception here, including a null mod list, stops adding nodes and is logged.
             // Nodes added before it stay.
             try {
-                foreach (string str in LorlaRioConfig.Arma2.InstalledMods) {
-                    TreeNode node = this.mod_view.Nodes.Add(str, str);
-                    if (str.Equals("beta", StringComparison.OrdinalIgnoreCase)) {
+                foreach (string modName in LorlaRioConfig.Arma2.InstalledMods) {
+                    TreeNode node = this.mod_view.Nodes.Add(modName, modName);
+                    if (modName.Equals("beta", StringComparison.OrdinalIgnoreCase)) {
                         // Tag records whether the executable's folder ends in "beta". The node's
                         // tick mirrors it, and BeforeCheck keeps it there.
                         node.Tag = Path.GetDirectoryName(LorlaRioConfig.Arma2.ArmedAssault2Executable).EndsWith("beta", StringComparison.OrdinalIgnoreCase);
@@ -182,10 +182,10 @@ namespace LorlaRio {
             }
         }
         
-        private void CheckSelectedMods(ArmedAssault2ModsProfile value) {
-            foreach (string str in value.Mods) {
+        private void CheckSelectedMods(ArmedAssault2ModsProfile profile) {
+            foreach (string modName in profile.Mods) {
                 // Node keys are the folder names. A name with no matching node is ignored.
-                int index = this.mod_view.Nodes.IndexOfKey(str);
+                int index = this.mod_view.Nodes.IndexOfKey(modName);
                 if (index >= 0) {
                     this.mod_view.Nodes[index].Checked = true;
                 }
@@ -201,13 +201,13 @@ namespace LorlaRio {
         }
         
         private void UpdateUsedModsCounter() {
-            int num = 0;
+            int modsCounter = 0;
             foreach (TreeNode node in this.mod_view.Nodes) {
                 if (node.Checked) {
-                    num++;
+                    modsCounter++;
                 }
             }
-            this.mod_use.Text = num.ToString();
+            this.mod_use.Text = modsCounter.ToString();
         }
         
         private void mod_view_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e) {

@@ -35,8 +35,8 @@ namespace LorlaRio {
         /// Matching ignores letter case. An empty list returns false.
         /// </summary>
         public bool ContainsMod(string mod) {
-            foreach (string str in this.mods) {
-                if (mod.Equals(str, StringComparison.OrdinalIgnoreCase)) {
+            foreach (string modName in this.mods) {
+                if (mod.Equals(modName, StringComparison.OrdinalIgnoreCase)) {
                     return true;
                 }
             }

@@ -204,7 +204,7 @@ namespace LorlaRio
         }
 
         // load the soundlist from xml and clean up removed files
-        void LoadSoundList(string defaultServer)
+        void LoadSoundList(string defaultProfile)
         {
             // Captured before RefreshcmbSelection clears the items, so the previous choice can be
             // restored afterwards.
@@ -257,9 +257,9 @@ namespace LorlaRio
                 }
             }
             RefreshcmbSelection();
-            // An empty defaultServer means keep the previous selection if it still exists. Setting
+            // An empty defaultProfile means keep the previous selection if it still exists. Setting
             // the selection fires SelectedIndexChanged, which fills the target view.
-            if (defaultServer == "")
+            if (defaultProfile == "")
             {
                 if (oldSelectedItem != null && cmbSelection.Items.Contains(oldSelectedItem))
                     cmbSelection.SelectedItem = oldSelectedItem;
@@ -268,8 +268,8 @@ namespace LorlaRio
             }
             else
             {
-                if (cmbSelection.Items.Contains(defaultServer))
-                    cmbSelection.SelectedItem = defaultServer;
+                if (cmbSelection.Items.Contains(defaultProfile))
+                    cmbSelection.SelectedItem = defaultProfile;
                 else
                     cmbSelection.SelectedIndex = 0;
             }

@@ -205,30 +205,28 @@ namespace LorlaRio {
                 public string[] Squads {
                         get {
                                 if(squads == null) {
-                                        // These locals shadow the fields, so this scan never
-                                        // touches the PlayerProfiles cache.
-                                        List<string> playerProfiles = new List<string>();
-                                        List<string> squads = new List<string>();
+                                        List<string> playerProfilesList = new List<string>();
+                                        List<string> squadsList = new List<string>();
 
                                         try {
                                                 // Files in "ArmA" are gathered before the subfolders
                                                 // of "ArmA Other Profiles". A missing folder is logged
                                                 // and the other is still read.
-                                                playerProfiles.AddRange(Directory.GetFiles(FileIO.SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA", "*.ArmAProfile"));
+                                                playerProfilesList.AddRange(Directory.GetFiles(FileIO.SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA", "*.ArmAProfile"));
                                         }
                                         catch(Exception e) {
                                                 Trace.WriteLineIf(LorlaRioConfig.LogSwitch.TraceError, "Error while reading ArmAProfiles, faces:\n" + e);
                                         }
                                         try {
                                                 foreach(var folder in Directory.GetDirectories(FileIO.SpecialDirectories.MyDocuments + Path.DirectorySeparatorChar + "ArmA Other Profiles")) {
-                                                        playerProfiles.AddRange(Directory.GetFiles(folder, "*.ArmAProfile"));
+                                                        playerProfilesList.AddRange(Directory.GetFiles(folder, "*.ArmAProfile"));
                                                 }
                                         }
                                         catch(Exception e) {
                                                 Trace.WriteLineIf(LorlaRioConfig.LogSwitch.TraceError, "Error while reading ArmAProfiles, faces:\n" + e);
                                         }
 
-                                        foreach(string path in playerProfiles) {
+                                        foreach(string path in playerProfilesList) {
                                                 if(File.Exists(path)) {
                                                         FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
                                                         StreamReader sr = new StreamReader(fs);
@@ -237,15 +235,15 @@ namespace LorlaRio {
                                                         // squad=". Only the first match per file is used,
                                                         // and empty values and exact duplicates are dropped.
                                                         Match match = Regex.Match(sr.ReadToEnd(), @"(squad="")(?<url>.*)("";)");
-                                                        if((match.Groups["url"].Length != 0) && !squads.Contains(match.Groups["url"].Value)) {
-                                                                squads.Add(match.Groups["url"].Value);
+                                                        if((match.Groups["url"].Length != 0) && !squadsList.Contains(match.Groups["url"].Value)) {
+                                                                squadsList.Add(match.Groups["url"].Value);
                                                         }
                                                         sr.Close();
                                                         fs.Close();
                                                 }
                                         }
 
-                                        this.squads = squads.ToArray();
+                                        this.squads = squadsList.ToArray();
                                 }
                                 return squads;
                         }

@@ -192,7 +192,7 @@ namespace LorlaRio
 			LoadSoundList("");
 		 }
 
-		private void LoadSoundList(string defaultServer)
+		private void LoadSoundList(string defaultProfile)
 		{
 			// remember the currently selected profile
 			object sel = cmbSelection.SelectedItem;
@@ -241,7 +241,7 @@ namespace LorlaRio
 				}
 			}
 			RefreshcmbSelection();
-			if (defaultServer == "")
+			if (defaultProfile == "")
 			{
 				// got an active one?
 				if (sel != null && cmbSelection.Items.Contains(sel))
@@ -258,8 +258,8 @@ namespace LorlaRio
 			else
 			{
 			   // Falls back to the first profile when the named one is absent.
-			   if (cmbSelection.Items.Contains(defaultServer))
-					cmbSelection.SelectedItem = defaultServer;
+			   if (cmbSelection.Items.Contains(defaultProfile))
+					cmbSelection.SelectedItem = defaultProfile;
 				else
 					cmbSelection.SelectedIndex = 0;
 			}

@@ -36,7 +36,7 @@ namespace LorlaRio {
 
                 public string CodecAsString {
                         get {
-                                string[] hansel = new string[]
+                                string[] codecNames = new string[]
                                 {
                                         "CELP 5.2" // 0
 					, "CELP 6.3"    // 1
@@ -54,11 +54,11 @@ namespace LorlaRio {
                                 };
                                 // Valid codec numbers are 0 to 12, the indexes of the table above,
                                 // and anything else gives "Codec unknown".
-                                if(codec < 0 || codec > hansel.GetUpperBound(0)) {
+                                if(codec < 0 || codec > codecNames.GetUpperBound(0)) {
                                         return "Codec unknown";
                                 }
                                 else {
-                                        return hansel[codec];
+                                        return codecNames[codec];
                                 }
                         }
                 }

@@ -66,14 +66,14 @@ public class InstallerActions : Installer
         }
     }
 
-    public override void Uninstall(IDictionary stateSaver)
+    public override void Uninstall(IDictionary savedState)
     {
-        base.Uninstall(stateSaver);
+        base.Uninstall(savedState);
     }
 
-    public override void Install(IDictionary savedState)
+    public override void Install(IDictionary stateSaver)
     {
-        base.Install(savedState);
+        base.Install(stateSaver);
     }
 
     public override void Commit(IDictionary savedState)

@@ -24,8 +24,8 @@ namespace LorlaRio
 				Properties.Settings.Default.Save();
 				try
 				{ // remove .msi auto downloaded by goTs
-					string[] uninstallPackages = Directory.GetFiles(LorlaRioConfig.LauncherPath, "lorlaRio-*.msi", SearchOption.TopDirectoryOnly);
-					foreach (string s in uninstallPackages)
+					string[] updatePackages = Directory.GetFiles(LorlaRioConfig.LauncherPath, "lorlaRio-*.msi", SearchOption.TopDirectoryOnly);
+					foreach (string s in updatePackages)
 					{
 						File.Delete(s);
 					}

@@ -696,8 +696,8 @@ namespace LorlaRio
                 // Without Success a diagnostic tree is returned instead. It has the host as root,
                 // a "status" node with one child per flag, the known ports under the unlisted-port
                 // flag, and the last error text.
-                TreeNode asd = new TreeNode(mHost);
-                asd.Nodes.Add("status", "status:");
+                TreeNode hostnode = new TreeNode(mHost);
+                hostnode.Nodes.Add("status", "status:");
                 // For a flags value such as ConnectionFailure | QueryPortNoResponse, ToString
                 // gives "ConnectionFailure, QueryPortNoResponse". Splitting on ',' leaves a
                 // leading space in " QueryPortNoResponse", which is why the check below uses
@@ -705,23 +705,23 @@ namespace LorlaRio
                 string[] statuscodes = status.ToString().Split(",".ToCharArray());
                 foreach (string code in statuscodes)
                 {
-                    asd.Nodes["status"].Nodes.Add(code, code);
+                    hostnode.Nodes["status"].Nodes.Add(code, code);
                     if (code.Contains(nameof(TsInfoState.TsPortNotListed)))
                     {
                         foreach (string port in portlist)
                         {
-                            asd.Nodes["status"].Nodes[code].Nodes.Add(port, port);
+                            hostnode.Nodes["status"].Nodes[code].Nodes.Add(port, port);
                         }
                     }
                 }
 
                 if (exeption_msg != "")
                 {
-                    asd.Nodes.Add("exmsg", exeption_msg);
+                    hostnode.Nodes.Add("exmsg", exeption_msg);
                 }
-                asd.ExpandAll();
+                hostnode.ExpandAll();
 
-                return asd;
+                return hostnode;
             }
 
             string tooltiptext = "";
@@ -936,10 +936,10 @@ namespace LorlaRio
         /// Nachricht welches den Fehler enthält in die Ref-Variable.
         /// </summary>
         /// <param name="comand">zu sendender Befehl an den Telspeak-Query-Manager</param>
-        /// <param name="socket">Verbindung zum Query-Port</param>
+        /// <param name="client">Verbindung zum Query-Port</param>
         /// <param name="received_msg">Die Ref-Var. in den die abgeholten Ergebnisse geschrieben werden.</param>
         /// <returns>Erfolg des abfragens. True=Ohne Fehler false=Fehler</returns>
-        private static bool GetMsgFromSocket(string comand, TcpClient socket, ref string received_msg)
+        private static bool GetMsgFromSocket(string comand, TcpClient client, ref string received_msg)
         {
 
             received_msg = "";
@@ -952,8 +952,8 @@ namespace LorlaRio
                 // that FullRefresh keeps using for further commands on the same client. Commands
                 // are written as UTF-8, the StreamWriter default, while replies are decoded with
                 // Encoding.Default, the system ANSI code page.
-                StreamWriter writer = new StreamWriter(socket.GetStream());
-                StreamReader reader = new StreamReader(socket.GetStream(), Encoding.Default);
+                StreamWriter writer = new StreamWriter(client.GetStream());
+                StreamReader reader = new StreamReader(client.GetStream(), Encoding.Default);
 
                 writer.WriteLine(comand);
                 writer.Flush();
@@ -1011,7 +1011,7 @@ namespace LorlaRio
             string tsport = TSPortAsString;
             _ = QueryPortAsString;
 
-            string comand = "";
+            string received_msg = "";
             exeption_msg = "";
             status = TsInfoState.Unknown;
 
@@ -1031,13 +1031,13 @@ namespace LorlaRio
             try
             {
                 //Checke welche ports welchen Verfübbar sind
-                GetMsgFromSocket("sl \n", client, ref comand);
+                GetMsgFromSocket("sl \n", client, ref received_msg);
                 // Each line of the sl reply becomes an entry. List.Remove drops only the first
                 // "[TS]", the first "OK" and the first empty line, and the remaining lines are
                 // taken as port strings.
-                string[] array = comand.Split("\n".ToCharArray());
+                string[] lines = received_msg.Split("\n".ToCharArray());
                 portlist.Clear();
-                foreach (string port in array)
+                foreach (string port in lines)
                 {
                     portlist.Add(port);
                 }
@@ -1057,10 +1057,10 @@ namespace LorlaRio
 
                 //Versuche für den Manuel auto-login zu verwenden wenn überhaupt login angegeben wurde
                 //und der richtige Ziel Port des Teamspeak-Servers ausgewählt werden kann
-                if (trylogin == true && (loginname != "") && (pass != "") && GetMsgFromSocket("sel " + tsport + "\n", client, ref comand))
+                if (trylogin == true && (loginname != "") && (pass != "") && GetMsgFromSocket("sel " + tsport + "\n", client, ref received_msg))
                 {
                     //Versuche einen Login durchzuführen
-                    if (GetMsgFromSocket("login " + RemoveLineBreaks(loginname) + " " + RemoveLineBreaks(pass) + "\n", client, ref comand) == false)
+                    if (GetMsgFromSocket("login " + RemoveLineBreaks(loginname) + " " + RemoveLineBreaks(pass) + "\n", client, ref received_msg) == false)
                     {
                         // Reached only when trylogin is set, both credentials are non-empty and
                         // sel succeeded. Otherwise the else branch below marks both logins as
@@ -1070,7 +1070,7 @@ namespace LorlaRio
                     else if (trysuperlogin)
                     {
                         //Versuche einen Login durchzuführen
-                        if (GetMsgFromSocket("slogin " + RemoveLineBreaks(loginname) + " " + RemoveLineBreaks(pass) + "\n", client, ref comand) == false)
+                        if (GetMsgFromSocket("slogin " + RemoveLineBreaks(loginname) + " " + RemoveLineBreaks(pass) + "\n", client, ref received_msg) == false)
                         {
                             status |= TsInfoState.LoginSuperAdminFailure;
                         }
@@ -1091,11 +1091,11 @@ namespace LorlaRio
                 }
 
                 //Gehe die allgemeinen Infos durch
-                if (GetMsgFromSocket("gi " + tsserver_port + "\n", client, ref comand))
+                if (GetMsgFromSocket("gi " + tsserver_port + "\n", client, ref received_msg))
                 {
                     // gi and si pass the port explicitly, so they work even when no sel was sent
                     // above. The whole reply, markers included, goes to the parser.
-                    generalinfos = new GeneralInfo(comand.Split("\n".ToCharArray()));
+                    generalinfos = new GeneralInfo(received_msg.Split("\n".ToCharArray()));
                 }
                 else
                 {
@@ -1103,9 +1103,9 @@ namespace LorlaRio
                 }
 
                 //Gehe die SeverInfos durch
-                if (GetMsgFromSocket("si " + tsserver_port + "\n", client, ref comand))
+                if (GetMsgFromSocket("si " + tsserver_port + "\n", client, ref received_msg))
                 {
-                    serverinfos = new ServerInfo(comand.Split("\n".ToCharArray()));
+                    serverinfos = new ServerInfo(received_msg.Split("\n".ToCharArray()));
                 }
                 else
                 {
@@ -1113,14 +1113,14 @@ namespace LorlaRio
                 }
 
                 //Gehe die Channels ein Splitte die Str in Listenelemente Listelemente im Strnig[] ch
-                if (GetMsgFromSocket("cl " + tsserver_port + "\n", client, ref comand))
+                if (GetMsgFromSocket("cl " + tsserver_port + "\n", client, ref received_msg))
                 {
                     //hole die alte channellist raus
                     channellist.Clear();
                     // The old channel list is cleared only on success; when cl fails, the channels
                     // from the previous refresh stay in place.
                     List<string> ch;
-                    ch = new List<string>(comand.Split("\n".ToCharArray()));
+                    ch = new List<string>(received_msg.Split("\n".ToCharArray()));
                     //Marker und leerzeilen entfernen
                     ch.Remove("[TS]");
                     // Remove takes out only the first "[TS]" and the first empty line. The loop
@@ -1145,12 +1145,12 @@ namespace LorlaRio
                 }
 
                 //Gehe die Clients durch in Splitte die Str in Listenelemente Listelemente im Strnig[] ch
-                if (GetMsgFromSocket("pl " + tsserver_port + "\n", client, ref comand))
+                if (GetMsgFromSocket("pl " + tsserver_port + "\n", client, ref received_msg))
                 {
                     //hole die alte playerlist raus
                     playerlist.Clear();
                     List<string> ch;
-                    ch = new List<string>(comand.Split("\n".ToCharArray()));
+                    ch = new List<string>(received_msg.Split("\n".ToCharArray()));
                     //Marker und leerzeilen entfernen
                     ch.Remove("[TS]");
                     ch.Remove("");
@@ -1190,9 +1190,9 @@ namespace LorlaRio
                 }
                 //Fehler Info bekommen? Bei Verbindungs probleme liefer das query einen Error-code zurück
                 status |= TsInfoState.ConnectionFailure;
-                // comand holds whatever the failing GetMsgFromSocket call had read before the
+                // received_msg holds whatever the failing GetMsgFromSocket call had read before the
                 // exception, so the query server's last reply text becomes GetLastERRMsg.
-                exeption_msg = comand;
+                exeption_msg = received_msg;
                 return status;
             }
 

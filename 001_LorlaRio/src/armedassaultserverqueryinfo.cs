@@ -34,7 +34,7 @@ namespace LorlaRio
         private string password = "";
         private string platform = "";
         private List<Player> players = new List<Player>();
-        private string port = "";
+        private string hostport = "";
         private string requiredVersion = "";
         private string timeLeft = "";
 
@@ -151,7 +151,7 @@ namespace LorlaRio
         /// </summary>
         public string Hostport
         {
-            get { return port; }
+            get { return hostport; }
         }
         /// <summary>
         /// Provides the implementation of the server.
@@ -330,7 +330,7 @@ namespace LorlaRio
                 }
                 else if (serverinfo[n] == "hostport")
                 {
-                    port = serverinfo[n + 1];
+                    hostport = serverinfo[n + 1];
                 }
                 else if (serverinfo[n] == "mapname")
                 {
@@ -430,13 +430,13 @@ namespace LorlaRio
                     // are not players.
                     if (serverinfo[m] != "")
                     {
-                        int p1 = 0,
-                            p2 = 0;
+                        int score = 0,
+                            deaths = 0;
                         // The last two fields become 0 when they are not numbers.
-                        int.TryParse(serverinfo[m + 2], out p1);
-                        int.TryParse(serverinfo[m + 3], out p2);
+                        int.TryParse(serverinfo[m + 2], out score);
+                        int.TryParse(serverinfo[m + 3], out deaths);
                         Player player = new Player(
-                                serverinfo[m], serverinfo[m + 1], p1, p2
+                                serverinfo[m], serverinfo[m + 1], score, deaths
                             );
                         players.Add(player);
                     }

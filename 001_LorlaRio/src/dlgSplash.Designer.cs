@@ -112,7 +112,7 @@ namespace LorlaRio
             this.cmdClose.TabIndex = 9;
             this.cmdClose.TabStop = false;
             this.cmdClose.MouseLeave += new System.EventHandler(this.cmdSelectProfile_MouseLeave);
-            this.cmdClose.Click += new System.EventHandler(this.button3_Click);
+            this.cmdClose.Click += new System.EventHandler(this.cmdClose_Click);
             this.cmdClose.MouseEnter += new System.EventHandler(this.cmdSelectProfile_MouseEnter);
             // 
             // cmdMinimize
@@ -125,7 +125,7 @@ namespace LorlaRio
             this.cmdMinimize.TabIndex = 10;
             this.cmdMinimize.TabStop = false;
             this.cmdMinimize.MouseLeave += new System.EventHandler(this.cmdSelectProfile_MouseLeave);
-            this.cmdMinimize.Click += new System.EventHandler(this.button1_Click);
+            this.cmdMinimize.Click += new System.EventHandler(this.cmdMinimize_Click);
             this.cmdMinimize.MouseEnter += new System.EventHandler(this.cmdSelectProfile_MouseEnter);
             // 
             // timerIn

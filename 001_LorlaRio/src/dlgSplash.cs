@@ -215,14 +215,14 @@ namespace LorlaRio
 			this.Show();
 		}
 
-		private void button3_Click(object sender, EventArgs e)
+		private void cmdClose_Click(object sender, EventArgs e)
 		{
 			// Close the form; the fade-in stops so it does not undo the fade-out
 			timerIn.Enabled = false;
 			timerOut.Enabled = true;
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void cmdMinimize_Click(object sender, EventArgs e)
 		{
 			// Minimize the form
 			this.WindowState = FormWindowState.Minimized;

@@ -224,16 +224,16 @@ namespace LorlaRio {
         /// </summary>
         private void bgWorkerWhileQuery_DoWork(object sender, DoWorkEventArgs e)
         {
-            voidMethod setMarqueueAll = () =>
+            voidMethod setMarquee = () =>
             {
                 this.progressBar.Style = ProgressBarStyle.Marquee;
             };
             // DoWork runs off the UI thread, so the style change is marshalled to the bar's
             // thread.
             if (this.progressBar.InvokeRequired)
-                this.progressBar.BeginInvoke(setMarqueueAll);
+                this.progressBar.BeginInvoke(setMarquee);
             else
-                setMarqueueAll();
+                setMarquee();
 
             // just some arbitrary long loop counter - we'll break out when the BW is done
             while (true)
@@ -371,16 +371,16 @@ namespace LorlaRio {
         }
         private delegate void refill(TeamspeakServerQueryInfo info);
         private delegate void voidMethod();
-        private void refillStatusGroup(TeamspeakServerQueryInfo tcom)
+        private void refillStatusGroup(TeamspeakServerQueryInfo info)
         {
             this.radio_status_tview.Nodes.Clear();
-            this.radio_status_tview.Nodes.Add(tcom.MapStructureToNodes());
+            this.radio_status_tview.Nodes.Add(info.MapStructureToNodes());
             // The admin mail menu depends on this Tag, which stays null until a query has
             // completed.
-            this.toolStrip_mailadmin.Tag = "mailto:" + tcom.GetAdminMail();
+            this.toolStrip_mailadmin.Tag = "mailto:" + info.GetAdminMail();
             // A server that requires a password while the box is empty gets an error icon. The
             // empty string clears it again.
-            if (tcom.Serverinfos.Has_password == 1 && this.radio_pass_tbox.Text == "")
+            if (info.Serverinfos.Has_password == 1 && this.radio_pass_tbox.Text == "")
             {
                 this.errorProvider.SetError(this.radio_pass_tbox, rm.GetString("password_required"));
             }
@@ -564,7 +564,7 @@ namespace LorlaRio {
             tcom.SA_SendMSGServer(toolStrip_msgtxt.Text, this.radio_login_tbox.Text, this.radio_pass_tbox.Text);
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void kickToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (tcom.Is_PlayerName(radio_status_tview.SelectedNode.Text))
                 tcom.SA_kick(radio_status_tview.SelectedNode.Text, this.radio_login_tbox.Text, this.radio_pass_tbox.Text);
@@ -1118,7 +1118,7 @@ namespace LorlaRio {
             // 
             resources.ApplyResources(this.toolStrip_kick, "toolStrip_kick");
             this.toolStrip_kick.Name = "toolStrip_kick";
-            this.toolStrip_kick.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.toolStrip_kick.Click += new System.EventHandler(this.kickToolStripMenuItem_Click);
             // 
             // toolStrip_ban
             // 
