@@ -339,7 +339,7 @@ namespace LorlaRio
                 if (Properties.Settings.Default.ArmedAssault2Executable != "" &&
                     File.Exists(Properties.Settings.Default.ArmedAssault2Executable))
                 {
-                    return new FileInfo((Properties.Settings.Default.ArmedAssault2Executable)).DirectoryName;
+                    return new FileInfo(Properties.Settings.Default.ArmedAssault2Executable).DirectoryName;
                 }
                 if (armedAssault2Path == "")
                 {

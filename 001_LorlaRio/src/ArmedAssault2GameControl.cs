@@ -936,7 +936,7 @@ namespace LorlaRio
 			}
 
 			// ask for delete
-			if (MessageBox.Show(rm.GetString("delete_file_start") + " '" + (String)this.equip_face_pic.Tag + "' " + rm.GetString("delete_file_end"), rm.GetString("delete_file_short"), MessageBoxButtons.YesNo) == DialogResult.Yes)
+			if (MessageBox.Show(rm.GetString("delete_file_start") + " '" + this.equip_face_pic.Tag + "' " + rm.GetString("delete_file_end"), rm.GetString("delete_file_short"), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				try
 				{
@@ -1021,7 +1021,7 @@ namespace LorlaRio
 			try
 			{
 				// Opens the shell "Open with" dialog for the face file at the path in Tag.
-				System.Diagnostics.Process.Start("rundll32.exe", "shell32.dll, OpenAs_RunDLL " + (String)this.equip_face_pic.Tag);
+				System.Diagnostics.Process.Start("rundll32.exe", "shell32.dll, OpenAs_RunDLL " + this.equip_face_pic.Tag);
 			}
 			catch (Exception exp)
 			{
@@ -1092,8 +1092,7 @@ namespace LorlaRio
             // Only URLs in the saved list can be removed. The dialog defaults to No.
             if (this.squadxmls.Contains(this.equip_xml.Text))
             {
-                DialogResult res = MessageBox.Show("Do you want to remove a squad's url from list?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
-                if (res == DialogResult.Yes)
+                if (MessageBox.Show("Do you want to remove a squad's url from list?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     this.squadxmls.Remove(this.equip_xml.Text);
                     this.SaveSquadsToFile();

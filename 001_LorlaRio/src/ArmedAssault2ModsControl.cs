@@ -47,7 +47,7 @@ namespace LorlaRio {
             this.fileSystemWatcher = new System.IO.FileSystemWatcher();
             this.mod.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.fileSystemWatcher)).BeginInit();
-            base.SuspendLayout();
+            this.SuspendLayout();
             resources.ApplyResources(this.mod, "mod");
             this.mod.Controls.Add(this.cmdRefresh);
             this.mod.Controls.Add(this.label1);
@@ -83,12 +83,12 @@ namespace LorlaRio {
             this.fileSystemWatcher.SynchronizingObject = this;
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
-            base.Controls.Add(this.mod);
-            base.Name = "ModsControl";
+            this.Controls.Add(this.mod);
+            this.Name = "ModsControl";
             this.mod.ResumeLayout(false);
             this.mod.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.fileSystemWatcher)).EndInit();
-            base.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
         
         public ArmedAssault2ModsControl() {

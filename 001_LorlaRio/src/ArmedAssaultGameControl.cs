@@ -441,7 +441,7 @@ namespace LorlaRio
             else
             {
                 // show confirmation-message
-                if (MessageBox.Show(rm.GetString("delete_file_start") + " '" + (string)equip_face_pic.Tag + "' " + rm.GetString("delete_file_end"), rm.GetString("delete_file_short"), MessageBoxButtons.YesNo) == DialogResult.Yes)
+                if (MessageBox.Show(rm.GetString("delete_file_start") + " '" + equip_face_pic.Tag + "' " + rm.GetString("delete_file_end"), rm.GetString("delete_file_short"), MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     try
                     {
@@ -514,7 +514,7 @@ namespace LorlaRio
 
             try
             {
-                Process.Start("rundll32.exe", "shell32.dll, OpenAs_RunDLL " + (string)equip_face_pic.Tag);
+                Process.Start("rundll32.exe", "shell32.dll, OpenAs_RunDLL " + equip_face_pic.Tag);
             }
             catch (Exception e1)
             {
@@ -574,8 +574,7 @@ namespace LorlaRio
         {
             if (squadxmls.Contains(equip_xml.Text))
             {
-                DialogResult dr= MessageBox.Show("Do you want to remove a squad's url from list?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
-                if (dr == DialogResult.Yes)
+                if (MessageBox.Show("Do you want to remove a squad's url from list?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     squadxmls.Remove(equip_xml.Text);
                     SaveSquadsToFile();

@@ -172,9 +172,9 @@ namespace LorlaRio {
                         parent = Convert.ToInt32(CL_elements[2]);
                         order = Convert.ToInt32(CL_elements[3]);
                         maxusers = Convert.ToInt32(CL_elements[4]);
-                        name = Convert.ToString(CL_elements[5]).Trim("\" ".ToCharArray());
+                        name = CL_elements[5].Trim("\" ".ToCharArray());
                         flags = Convert.ToInt32(CL_elements[6]);
-                        topic = Convert.ToString(CL_elements[8]).Trim("\" ".ToCharArray());
+                        topic = CL_elements[8].Trim("\" ".ToCharArray());
                         return true;
                 }
 

@@ -261,14 +261,12 @@ namespace LorlaRio
 
 		public string[] GetKeys()
 		{
-			List<String> x = new List<string>(innerlist.Keys);
-			return x.ToArray();
+			return new List<string>(innerlist.Keys).ToArray();
 		}
 
 		public string[] GetValues()
 		{
-			List<String> x = new List<string>(innerlist.Values);
-			return x.ToArray();
+			return new List<string>(innerlist.Values).ToArray();
 		}
 	}
 }

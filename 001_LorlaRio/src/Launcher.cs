@@ -56,9 +56,7 @@ namespace LorlaRio
 				Trace.WriteIf(LorlaRioConfig.LogSwitch.TraceInfo, "not starting teamspeak: teamspeak.exe is already running");
 				return;
 			}
-			string tsadress;
-			tsadress = "";
-			tsadress += "teamspeak://" + settings.ServerData.ServerAdr + ":" + settings.ServerData.ServerPort;
+			string tsadress = "teamspeak://" + settings.ServerData.ServerAdr + ":" + settings.ServerData.ServerPort;
 			if (settings.ServerData.NickName != "") {
 				tsadress += "?nickname=" + settings.ServerData.NickName;
 			}
@@ -90,12 +88,10 @@ namespace LorlaRio
 				args += " -window";
 			}
 			if (currentprofile.ArmedAssault.ResolutionActive == true) {
-				string temp;
-				temp = args;
-				args = temp + " -x=" + currentprofile.ArmedAssault.ResolutionX + " -y=" + currentprofile.ArmedAssault.ResolutionY + "";
+				args += " -x=" + currentprofile.ArmedAssault.ResolutionX + " -y=" + currentprofile.ArmedAssault.ResolutionY;
 			}
 			if (currentprofile.ArmedAssault.LimitMemoryActive == true) {
-				args += " -maxmem=" + currentprofile.ArmedAssault.LimitMemory + "";
+				args += " -maxmem=" + currentprofile.ArmedAssault.LimitMemory;
 			}
 			if (currentprofile.ArmedAssault.InitCommandActive == true) {
 				// The init command is wrapped in quotes so that spaces inside it stay one
@@ -103,13 +99,13 @@ namespace LorlaRio
 				args += " \"-init=" + currentprofile.ArmedAssault.InitCommand + "\"";
 			}
 			if (currentprofile.ArmedAssault.IslandPreloadActive == true) {
-				args += " -world=" + currentprofile.ArmedAssault.IslandPreload + "";
+				args += " -world=" + currentprofile.ArmedAssault.IslandPreload;
 			}
 			if (currentprofile.ArmedAssault.ArmaConfigActive == true) {
-				args += " -cfg=" + currentprofile.ArmedAssault.ArmaConfig + "";
+				args += " -cfg=" + currentprofile.ArmedAssault.ArmaConfig;
 			}
 			if (currentprofile.ArmedAssault.OtherParamsActive == true) {
-				args += " " + currentprofile.ArmedAssault.OtherParams + "";
+				args += " " + currentprofile.ArmedAssault.OtherParams;
 			}
 			if (currentprofile.ArmedAssault.PlayerName != "") {
 				// The name is encoded as UTF-8 and the bytes are read back with the system default
@@ -365,27 +361,25 @@ namespace LorlaRio
 				args += " -winxp";
 			}
 			if (currentprofile.ArmedAssault2.ResolutionActive == true) {
-				string temp;
-				temp = args;
-				args = temp + " -x=" + currentprofile.ArmedAssault2.ResolutionX + " -y=" + currentprofile.ArmedAssault2.ResolutionY + "";
+				args += " -x=" + currentprofile.ArmedAssault2.ResolutionX + " -y=" + currentprofile.ArmedAssault2.ResolutionY;
 			}
 			if (currentprofile.ArmedAssault2.LimitMemoryActive == true) {
-				args += " -maxmem=" + currentprofile.ArmedAssault2.LimitMemory + "";
+				args += " -maxmem=" + currentprofile.ArmedAssault2.LimitMemory;
 			}
 			if (currentprofile.ArmedAssault2.CpuCountActive == true) {
-				args += " -cpucount=" + currentprofile.ArmedAssault2.CpuCount.ToString() + "";
+				args += " -cpucount=" + currentprofile.ArmedAssault2.CpuCount;
 			}
 			if (currentprofile.ArmedAssault2.InitCommandActive == true) {
 				args += " \"-init=" + currentprofile.ArmedAssault2.InitCommand + "\"";
 			}
 			if (currentprofile.ArmedAssault2.IslandPreloadActive == true) {
-				args += " -world=" + currentprofile.ArmedAssault2.IslandPreload + "";
+				args += " -world=" + currentprofile.ArmedAssault2.IslandPreload;
 			}
 			if (currentprofile.ArmedAssault2.Arma2ConfigActive == true) {
-				args += " -cfg=" + currentprofile.ArmedAssault2.Arma2Config + "";
+				args += " -cfg=" + currentprofile.ArmedAssault2.Arma2Config;
 			}
 			if (currentprofile.ArmedAssault2.OtherParamsActive == true) {
-				args += " " + currentprofile.ArmedAssault2.OtherParams + "";
+				args += " " + currentprofile.ArmedAssault2.OtherParams;
 			}
 			if (currentprofile.ArmedAssault2.PlayerName != "") {
 				args += " \"-name=" + System.Text.Encoding.Default.GetString(System.Text.Encoding.UTF8.GetBytes(currentprofile.ArmedAssault2.PlayerName)) + "\"";

@@ -106,17 +106,16 @@ namespace LorlaRio
 		{
 			get
 			{
-				int cprivs = channel_privileges;
 				string retstr = "";
-				if ((cprivs & 1) > 0)
+				if ((channel_privileges & 1) > 0)
 					retstr += "CA ";
-				if ((cprivs & 2) > 0)
+				if ((channel_privileges & 2) > 0)
 					retstr += "O ";
-				if ((cprivs & 4) > 0)
+				if ((channel_privileges & 4) > 0)
 					retstr += "V ";
-				if ((cprivs & 8) > 0)
+				if ((channel_privileges & 8) > 0)
 					retstr += "AO ";
-				if ((cprivs & 16) > 0)
+				if ((channel_privileges & 16) > 0)
 					retstr += "AV";
 				return retstr;
 			}
@@ -129,17 +128,16 @@ namespace LorlaRio
 		{
 			get
 			{
-				int pprivs = player_privileges;
 				string retstr = "";
-				if ((pprivs & 1) > 0)
+				if ((player_privileges & 1) > 0)
 					retstr += "SA ";
-				if ((pprivs & 2) > 0)
+				if ((player_privileges & 2) > 0)
 					retstr += "Allow Reg. ";
-				if ((pprivs & 4) > 0)
+				if ((player_privileges & 4) > 0)
 					retstr += "R ";
-				if ((pprivs & 8) > 0)
+				if ((player_privileges & 8) > 0)
 					retstr += "IU ";
-				if ((pprivs & 16) > 0)
+				if ((player_privileges & 16) > 0)
 					retstr += "Stick";
 				return retstr;
 			}
@@ -211,9 +209,9 @@ namespace LorlaRio
 			this.channel_privileges = Convert.ToInt32(PLInfos[10]); //channel_privileges
 			this.player_privileges = Convert.ToInt32(PLInfos[11]); //player_privileges
 			this.flags = Convert.ToInt32(PLInfos[12]); //flags
-			this.ip = Convert.ToString(PLInfos[13]).Trim("\" ".ToCharArray()); //IP
-			this.nick_name = Convert.ToString(PLInfos[14]).Trim("\" ".ToCharArray()); //NickName
-			this.login_name = Convert.ToString(PLInfos[15]).Trim("\" ".ToCharArray()); //LoginName
+			this.ip = PLInfos[13].Trim("\" ".ToCharArray()); //IP
+			this.nick_name = PLInfos[14].Trim("\" ".ToCharArray()); //NickName
+			this.login_name = PLInfos[15].Trim("\" ".ToCharArray()); //LoginName
 
 
 			return true;

@@ -116,8 +116,7 @@ namespace LorlaRio
         {
             // Returns a copy, so callers can change the array without touching the list; GetValues
             // lists the values in the same order as long as nothing is loaded in between.
-            List<string> _ret = new List<string>(innerlist.Keys);
-            return _ret.ToArray();
+            return new List<string>(innerlist.Keys).ToArray();
         }
 
         /// <summary> 
@@ -126,8 +125,7 @@ namespace LorlaRio
         /// <returns>stringarray mit allen values</returns>
         public string[] GetValues()
         {
-            List<string> _ret = new List<string>(innerlist.Values);
-            return _ret.ToArray();
+            return new List<string>(innerlist.Values).ToArray();
         }
         #endregion
 

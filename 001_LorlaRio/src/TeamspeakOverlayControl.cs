@@ -16,7 +16,6 @@ namespace LorlaRio
             // If reading the configured path throws, the path box is cleared instead.
             try
             {
-                string value = LorlaRioConfig.TeamspeakOverlayExecutable;
                 // A path already stored in user settings wins; the config value is copied over
                 // only when the setting is empty.
                 if (LorlaRio.Properties.Settings.Default.TeamspeakOverlayExecutable == "")

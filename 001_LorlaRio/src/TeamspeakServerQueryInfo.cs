@@ -917,10 +917,7 @@ namespace LorlaRio
             // the caller parses it like a normal reply.
             try
             {
-                if (GetMsgFromSocket(comand, client, ref received_msg) == false)
-                {
-                    return received_msg.Split("\n".ToCharArray());
-                }
+                GetMsgFromSocket(comand, client, ref received_msg);
             }
             finally
             {
@@ -1009,7 +1006,6 @@ namespace LorlaRio
             QueryPort = query_port;
             TSPort = tsserver_port;
             string tsport = TSPortAsString;
-            _ = QueryPortAsString;
 
             string received_msg = "";
             exeption_msg = "";
@@ -1119,8 +1115,7 @@ namespace LorlaRio
                     channellist.Clear();
                     // The old channel list is cleared only on success; when cl fails, the channels
                     // from the previous refresh stay in place.
-                    List<string> ch;
-                    ch = new List<string>(received_msg.Split("\n".ToCharArray()));
+                    List<string> ch = new List<string>(received_msg.Split("\n".ToCharArray()));
                     //Marker und leerzeilen entfernen
                     ch.Remove("[TS]");
                     // Remove takes out only the first "[TS]" and the first empty line. The loop
@@ -1149,8 +1144,7 @@ namespace LorlaRio
                 {
                     //hole die alte playerlist raus
                     playerlist.Clear();
-                    List<string> ch;
-                    ch = new List<string>(received_msg.Split("\n".ToCharArray()));
+                    List<string> ch = new List<string>(received_msg.Split("\n".ToCharArray()));
                     //Marker und leerzeilen entfernen
                     ch.Remove("[TS]");
                     ch.Remove("");

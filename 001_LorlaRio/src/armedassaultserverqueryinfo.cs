@@ -262,8 +262,7 @@ namespace LorlaRio
         /// </summary>
         public void Update()
         {
-            string data = getServerInfo();
-            parseServerData(data);
+            parseServerData(getServerInfo());
         }
 
         private string getServerInfo()
@@ -309,8 +308,7 @@ namespace LorlaRio
             // an empty entry. Keys sit at even indexes and their values at the following odd
             // index.
             string[] serverinfo = serverdata.Split("\u0000\u0007".ToCharArray());
-            int n = 0;
-            for (n = 0; n < serverinfo.Length; n += 2)
+            for (int n = 0; n < serverinfo.Length; n += 2)
             {
                 if (serverinfo[n] == "gamename")
                 {

@@ -70,7 +70,7 @@ namespace LorlaRio {
             this.btn_refresh = new Button();
             this.server_status_tree = new TreeView();
             this.icons_2 = new ImageList(this.components);
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.btn_close.AccessibleDescription = null;
             this.btn_close.AccessibleName = null;
             resources.ApplyResources(this.btn_close, "btn_close");
@@ -115,12 +115,12 @@ namespace LorlaRio {
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackgroundImage = null;
-            base.Controls.Add(this.server_status_tree);
-            base.Controls.Add(this.btn_close);
-            base.Controls.Add(this.btn_refresh);
+            this.Controls.Add(this.server_status_tree);
+            this.Controls.Add(this.btn_close);
+            this.Controls.Add(this.btn_refresh);
             this.Font = null;
-            base.Name = "dlgArmaInfo";
-            base.ResumeLayout(false);
+            this.Name = "dlgArmaInfo";
+            this.ResumeLayout(false);
         }
     }
 }

@@ -253,7 +253,7 @@ namespace LorlaRio
 			// would throw on the next step. Only the first match is removed.
 			foreach (string item in cmbArmaExecutable.Items)
             {
-                if (item.ToString().EndsWith("arma_server.exe"))
+                if (item.EndsWith("arma_server.exe"))
                 {
                     cmbArmaExecutable.Items.Remove(item);
                     break;
@@ -262,7 +262,7 @@ namespace LorlaRio
 
 			foreach (string item in cmbArmaExecutable.Items)
 			{
-				if (item.ToString().EndsWith("uninstall.exe"))
+				if (item.EndsWith("uninstall.exe"))
 				{
 					cmbArmaExecutable.Items.Remove(item);
 					break;
