@@ -10,7 +10,7 @@ namespace LorlaRio
 {
     public partial class ArmedAssault2SoundControl : UserControl
     {
-        // stores all sound profiles from SoundList.xml
+        // stores all sound profiles from sounds.xml
         List<SoundProfile> soundprofiles = new List<SoundProfile>();
         ResourceManager rm = new ResourceManager("LorlaRio.Messages", typeof(ArmedAssault2SoundControl).Assembly);
         DirectoryInfo sourcedir;
@@ -227,7 +227,7 @@ namespace LorlaRio
             }
             catch (Exception ex)
             {
-                // A missing or unreadable SoundList file is treated as having no profiles; an
+                // A missing or unreadable sounds.xml is treated as having no profiles; an
                 // unreadable one is kept as .bak, so the next save does not lose its profiles.
                 if (File.Exists(LorlaRioConfig.SoundConfigFile))
                     File.Copy(LorlaRioConfig.SoundConfigFile, LorlaRioConfig.SoundConfigFile + ".bak", true);

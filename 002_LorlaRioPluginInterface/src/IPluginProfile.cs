@@ -25,7 +25,7 @@ namespace LorlaRio.PluginInterface
 
         /// <summary>
         /// This list uses the concrete PluginSetting type, not IPluginSetting, so entries must be
-        /// that type. The shown code does not stop duplicate keys.
+        /// that type. Duplicate keys are not prevented.
         /// </summary>
         List<PluginSetting> Settings { get; set; }
     }

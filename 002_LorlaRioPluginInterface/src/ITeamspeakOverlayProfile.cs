@@ -1,8 +1,7 @@
 namespace LorlaRio.PluginInterface
 {
     /// <summary>
-    /// NoBetaWarning is true when the warning should be suppressed; the name reads inverted against
-    /// its summary. EnableOnStart applies only while Activated is set.
+    /// EnableOnStart applies only while Activated is set.
     /// </summary>
     public interface ITeamspeakOverlayProfile
     {
@@ -12,7 +11,7 @@ namespace LorlaRio.PluginInterface
         bool Activated { get; set; }
 
         /// <summary>
-        ///     Display TS3Overlay beta warning?
+        ///     Suppress the TS3Overlay beta warning?
         /// </summary>
         bool NoBetaWarning { get; set; }
 
