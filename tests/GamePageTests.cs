@@ -94,6 +94,8 @@ namespace LorlaRio.Tests
         /// <summary>Runs action and answers the file dialog it opens with the given file name text.</summary>
         private static void Choose(FileDialog dialog, string text, Action action)
         {
+            // Mono's dialog starts in the scratch HOME's remembered folder; one gone since makes it refuse Open
+            dialog.InitialDirectory = Path.GetTempPath();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 100;
             timer.Tick += delegate
